@@ -1,0 +1,29 @@
+// Plain stand-in for the TextMesh Pro text components, written from the project's calls.
+using UnityEngine;
+
+namespace TMPro
+{
+    public class TextMeshProFont : Object
+    {
+    }
+
+    public class TextMeshProUGUI : MonoBehaviour
+    {
+        private Material _fontMaterial;
+
+        public string text { get; set; }
+        public TextMeshProFont font { get; set; }
+        public Material fontSharedMaterial { get; set; }
+        public Material fontMaterial { get { return this._fontMaterial ?? this.fontSharedMaterial; } set { this._fontMaterial = value; } }
+    }
+
+    public class TextMeshPro : MonoBehaviour
+    {
+        private Material _fontMaterial;
+
+        public string text { get; set; }
+        public TextMeshProFont font { get; set; }
+        public Material fontSharedMaterial { get; set; }
+        public Material fontMaterial { get { return this._fontMaterial ?? this.fontSharedMaterial; } set { this._fontMaterial = value; } }
+    }
+}
