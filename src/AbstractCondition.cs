@@ -1,0 +1,13 @@
+public class AbstractCondition
+{
+    // Properties
+
+    public GameModel gameModel { get; private set; }
+
+    // Constructor
+
+    public AbstractCondition(GameModel gameModel)
+    {
+        this.gameModel = gameModel;
+    }
+}

@@ -1,0 +1,9 @@
+public class AbstractConditionFactory
+{
+    // Methods
+
+    public virtual AbstractCondition CreateCondition(GameModel gameModel)
+    {
+        return new AbstractCondition(gameModel);
+    }
+}

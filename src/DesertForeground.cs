@@ -1,0 +1,15 @@
+public class DesertForeground : AbstractBackground
+{
+    // Constructor
+
+    public DesertForeground(ZoomableCamera zoomableCamera)
+        : base(zoomableCamera, "Foreground", "DesertForegroundCamera", "DesertForegroundContainer")
+    {
+    }
+
+    // Methods
+
+    protected override void _AddLayers()
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public class EndlessSurvivalGameMode : AbstractGameMode
+{
+    // Fields
+
+    public int lives;
+}

@@ -1,0 +1,7 @@
+public class GameSettings
+{
+    // Fields
+
+    public readonly float brickSpawnOffset = 4f;
+    public readonly float maxTowerInScreen = 30f;
+}

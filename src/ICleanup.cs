@@ -1,0 +1,4 @@
+public interface ICleanup
+{
+    void Cleanup();
+}

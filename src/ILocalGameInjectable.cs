@@ -1,0 +1,4 @@
+public interface ILocalGameInjectable
+{
+    void SetLocalGamePlayController(LocalGamePlayController localGamePlayController);
+}

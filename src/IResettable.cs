@@ -1,0 +1,4 @@
+public interface IResettable
+{
+    void Reset();
+}

@@ -1,0 +1,4 @@
+public interface ISeedable
+{
+    int seed { get; set; }
+}

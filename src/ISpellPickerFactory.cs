@@ -1,0 +1,4 @@
+public interface ISpellPickerFactory
+{
+    AbstractSpellPicker CreateSpellPicker(GameModel gameModel);
+}

@@ -1,0 +1,5 @@
+public interface IUser
+{
+    string username { get; }
+    GameStats gameStats { get; }
+}

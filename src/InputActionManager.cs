@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+
+public class InputActionManager : Singleton<InputActionManager>
+{
+    // Fields
+
+    // Bottom to top.
+    private List<InputActionLayer> _layers = new List<InputActionLayer>();
+
+    // Methods
+
+    public InputActionLayer GetNewInputLayer(InputOverride inputOverride = InputOverride.NONE)
+    {
+        InputActionLayer layer = new InputActionLayer(inputOverride);
+        this._layers.Add(layer);
+        return layer;
+    }
+
+    public void ClearInputLayer(InputActionLayer layer)
+    {
+        this._layers.Remove(layer);
+    }
+
+    public void SendAction(string actionId, string controllerId, float value)
+    {
+        foreach (InputActionLayer layer in this._GetReceivers())
+        {
+            // A handler may clear a layer further down while the input is handed out.
+            if (this._layers.Contains(layer))
+            {
+                layer.SendAction(actionId, controllerId, value);
+            }
+        }
+    }
+
+    public void SendRawInput(string inputMethodId, string inputId, string controllerId, float value)
+    {
+        foreach (InputActionLayer layer in this._GetReceivers())
+        {
+            if (this._layers.Contains(layer))
+            {
+                layer.SendRawInput(inputMethodId, inputId, controllerId, value);
+            }
+        }
+    }
+
+    private List<InputActionLayer> _GetReceivers()
+    {
+        List<InputActionLayer> receivers = new List<InputActionLayer>();
+
+        for (int i = this._layers.Count - 1; i >= 0; i--)
+        {
+            receivers.Add(this._layers[i]);
+
+            if (this._layers[i].inputOverride == InputOverride.BLOCK_OTHERS)
+            {
+                break;
+            }
+        }
+
+        return receivers;
+    }
+}

@@ -1,0 +1,5 @@
+public enum InputOverride
+{
+    NONE,
+    BLOCK_OTHERS
+}

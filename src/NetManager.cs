@@ -1,0 +1,8 @@
+using UnityEngine.Networking;
+
+public class NetManager : MonoBehaviourSingleton<NetManager> {
+
+	public bool connected {
+		get { return NetworkHub.connected; }
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// One page of a ScrollPanelComponent. Subclasses make the skin; the panel places it.
+/// </summary>
+public class ScrollPanelItemRenderer {
+	public GameObject skin { get; protected set; }
+	public SelectModel model { get; private set; }
+
+	public ScrollPanelItemRenderer( SelectModel model ) {
+		this.model = model;
+	}
+
+	public virtual void Cleanup() {
+		if ( skin != null ) {
+			GameObject.Destroy( skin );
+		}
+	}
+}

@@ -1,0 +1,17 @@
+public class SelectModel
+{
+    // Fields
+
+    public string id { get; private set; }
+    public string name { get; private set; }
+    public string resourceName { get; private set; }
+
+    // Constructor
+
+    public SelectModel(string id, string name, string resourceName)
+    {
+        this.id = id;
+        this.name = name;
+        this.resourceName = resourceName;
+    }
+}

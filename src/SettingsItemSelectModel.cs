@@ -1,0 +1,8 @@
+public class SettingsItemSelectModel : SelectModel
+{
+    // Constructor
+
+    public SettingsItemSelectModel(string id, string name, string resourceName) : base(id, name, resourceName)
+    {
+    }
+}

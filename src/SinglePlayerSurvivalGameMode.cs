@@ -1,0 +1,7 @@
+public class SinglePlayerSurvivalGameMode : AbstractGameMode
+{
+    // Fields
+
+    public int totalBricks;
+    public int lives;
+}

@@ -1,0 +1,7 @@
+public class SurvivalGameMode : AbstractGameMode
+{
+    // Fields
+
+    public int lives;
+    public int brickLimit;
+}

@@ -1,0 +1,9 @@
+public class TowerHeightModel : DataModelFloat
+{
+    // Constructor
+
+    public TowerHeightModel(float value = 0)
+        : base(value)
+    {
+    }
+}
