@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Steamworks;
+using UnityEngine;
+using UnityEngine.Networking;
+
+// A fresh engine, save folder and set of managers for each test, then the start, as a new run has.
+public abstract class TestHost : IDisposable
+{
+    protected const float FRAME = 1f / 30f;
+
+    protected TestHost()
+    {
+        EngineHost.Reset();
+        SteamHost.Reset();
+        NetworkHub.Reset();
+        UnityEngine.Random.InitState(1);
+        EngineHost.dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+        foreach (Type type in typeof(GameStart).Assembly.GetTypes())
+        {
+            if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
+            {
+                type.BaseType.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
+        }
+    }
+
+    protected void Start()
+    {
+        new GameObject("GameStart").AddComponent<GameStart>();
+    }
+
+    protected static void Frames(float seconds)
+    {
+        for (float time = 0; time < seconds - 0.0001f; time += FRAME)
+        {
+            EngineHost.Step(FRAME);
+        }
+    }
+
+    protected static void Key(KeyCode key)
+    {
+        EngineHost.Press(key);
+        EngineHost.Step(FRAME);
+        EngineHost.Release(key);
+        EngineHost.Step(FRAME);
+    }
+
+    public void Dispose()
+    {
+        if (Directory.Exists(EngineHost.dataPath))
+        {
+            Directory.Delete(EngineHost.dataPath, true);
+        }
+    }
+}
