@@ -378,7 +378,11 @@ namespace UnityEngine
     public static class Application
     {
         public static string persistentDataPath { get { return EngineHost.dataPath; } }
+        // The device's network state; the host may set it.
+        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public class TextAsset : Object
     {
@@ -860,6 +864,7 @@ namespace UnityEngine
             TweenManager.KillAll();
             Input._Clear();
             Time._Reset();
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         }
 
         private static bool _Live(Behaviour b) { return !b._destroyed && b.enabled && b.gameObject.activeInHierarchy; }
