@@ -18,6 +18,9 @@ public static partial class Program {
 			return 1;
 		}
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		if ( job.Name == "SteamDlc" ) {
+			_StartSteam();
+		}
 		new GameObject( "GameStart" ).AddComponent<GameStart>();
 		job.Invoke( null, new object[] { args[1..] } );
 		return 0;
