@@ -14,7 +14,7 @@ namespace TMPro
         public string text { get; set; }
         public TextMeshProFont font { get; set; }
         public Material fontSharedMaterial { get; set; }
-        public Material fontMaterial { get { return this._fontMaterial ?? this.fontSharedMaterial; } set { this._fontMaterial = value; } }
+        public Material fontMaterial { get { return this._fontMaterial ??= Object.Instantiate(this.fontSharedMaterial); } set { this.fontSharedMaterial = value; this._fontMaterial = null; } }
     }
 
     public class TextMeshPro : MonoBehaviour
@@ -24,6 +24,6 @@ namespace TMPro
         public string text { get; set; }
         public TextMeshProFont font { get; set; }
         public Material fontSharedMaterial { get; set; }
-        public Material fontMaterial { get { return this._fontMaterial ?? this.fontSharedMaterial; } set { this._fontMaterial = value; } }
+        public Material fontMaterial { get { return this._fontMaterial ??= Object.Instantiate(this.fontSharedMaterial); } set { this.fontSharedMaterial = value; this._fontMaterial = null; } }
     }
 }
