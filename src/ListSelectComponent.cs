@@ -132,12 +132,6 @@ public class ListSelectComponent {
 			return;
 		}
 
-		// The owner may destroy the container without cleaning the list up; the list then leaves.
-		if ( _container == null ) {
-			Cleanup();
-			return;
-		}
-
 		if ( actionId == "UP" ) {
 			Select( selectedIndex - 1 );
 		} else if ( actionId == "DOWN" ) {
