@@ -751,30 +751,21 @@ namespace UnityEngine
 
     public static class Random
     {
-        // Xorshift128, seeded as the engine seeds it.
-        private static uint _x, _y, _z, _w;
+        // A SplitMix64 sequence; it starts at seed 0 unless the host seeds it.
+        private static ulong _state;
 
-        static Random() { InitState(0); }
+        public static void InitState(int seed) { _state = (ulong)seed; }
 
-        public static void InitState(int seed)
+        private static ulong _Next()
         {
-            _x = (uint)seed;
-            _y = _x * 1812433253u + 1u;
-            _z = _y * 1812433253u + 1u;
-            _w = _z * 1812433253u + 1u;
+            ulong z = _state += 0x9E3779B97F4A7C15UL;
+            z = (z ^ (z >> 30)) * 0xBF58476D1CE4E5B9UL;
+            z = (z ^ (z >> 27)) * 0x94D049BB133111EBUL;
+            return z ^ (z >> 31);
         }
 
-        private static uint _Next()
-        {
-            uint t = _x ^ (_x << 11);
-            _x = _y;
-            _y = _z;
-            _z = _w;
-            return _w = _w ^ (_w >> 19) ^ t ^ (t >> 8);
-        }
-
-        public static int Range(int min, int max) { return min >= max ? min : (int)(min + _Next() % (long)((long)max - min)); }
-        public static float Range(float min, float max) { return min + (max - min) * ((_Next() & 0x7FFFFF) / 8388607f); }
+        public static int Range(int min, int max) { return min >= max ? min : (int)(min + (long)(_Next() % (ulong)((long)max - min))); }
+        public static float Range(float min, float max) { return min + (max - min) * ((_Next() >> 40) / 16777215f); }
     }
 
     public enum KeyCode
