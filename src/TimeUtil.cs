@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public static class TimeUtil
 {
     // Methods
@@ -12,8 +14,8 @@ public static class TimeUtil
     // "mm:ss", or "mm:ss:hh" with hundredths.
     public static string FormatTime(float seconds, bool showHundredths)
     {
-        int total = (int)seconds;
-        string text = (total / 60).ToString("00") + ":" + (total % 60).ToString("00");
-        return showHundredths ? text + ":" + ((int)((seconds - total) * 100)).ToString("00") : text;
+        int hundredths = Mathf.RoundToInt(seconds * 100);
+        string text = (hundredths / 6000).ToString("00") + ":" + (hundredths / 100 % 60).ToString("00");
+        return showHundredths ? text + ":" + (hundredths % 100).ToString("00") : text;
     }
 }

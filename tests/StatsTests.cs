@@ -155,7 +155,7 @@ public class StatsTests : TestHost
         StatsPopup popup = new StatsPopup();
         popup.Open();
         Transform other = popup.skin.transform.Find("OtherStats/StatsContainer");
-        Assert.Equal(new[] { "0", "1h 02m", "3/10", "5", "12", "340", "0", "3/17", "12", "01:23:45" }, Enumerable.Range(0, 10).Select(i => Text(other.GetChild(i), "Stat")));
+        Assert.Equal(new[] { "0", "1h 02m", "3/10", "5", "12", "340", "0", "3/17", "12", "01:23:46" }, Enumerable.Range(0, 10).Select(i => Text(other.GetChild(i), "Stat")));
     }
 
     [Fact]
