@@ -6,7 +6,7 @@ using UnityEngine;
 public static partial class Program {
 	// [raceHeight delay speed lives brickLimit puzzleMin puzzleMax time]
 	private static void GameModes( string[] args ) {
-		UnityEngine.Random.InitState( 1 ); // as tests do
+		UnityEngine.Random.InitState( 1 );
 		string[] a = _Args( args, "40", "60", "0.2", "3", "-1", "10", "15", "-1" );
 		PuzzleGameModeFactory puzzle = new PuzzleGameModeFactory( I( a[5] ), I( a[6] ), F( a[7] ) ) { startSpell = "FAST" };
 		AbstractGameModeFactory[] factories = {
@@ -52,7 +52,6 @@ public static partial class Program {
 
 	// [seedMin seedMax timeMin timeMax]
 	private static void WorldCurses( string[] args ) {
-		UnityEngine.Random.InitState( 1 );
 		string[] a = _Args( args, "0", "0", "10", "20" );
 		WorldCurseWaveDifficultyLevel[] levels = { new WorldCurseWaveDifficultyLevel( 3, "MIST", "ICE" ) };
 		AbstractWorldCurseSpawnerFactory[] factories = { new WorldCurseSpawnerFactory( levels, I( a[2] ), I( a[3] ), I( a[0] ), I( a[1] ) ), new BrickCountWorldCurseSpawnerFactory( levels, I( a[0] ), I( a[1] ) ) };
