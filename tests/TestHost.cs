@@ -15,6 +15,7 @@ public abstract class TestHost : IDisposable
         EngineHost.Reset();
         SteamHost.Reset();
         NetworkHub.Reset();
+        NetPlayer.players.Clear();
         UnityEngine.Random.InitState(1);
         EngineHost.dataPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         foreach (Type type in typeof(GameStart).Assembly.GetTypes())

@@ -8,11 +8,6 @@ public class TournamentTests : TestHost
 {
     private int nexts;
 
-    public TournamentTests()
-    {
-        NetPlayer.players.Clear();
-    }
-
     // Match ranks "1,2,4" per player, keyed prefix + index.
     private static Dictionary<string, List<PlayerMatchResult>> Results(string prefix, params string[] players)
     {
