@@ -8,17 +8,17 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, OutQuad, OutExpo }
+    public enum Ease { OutQuad, OutExpo }
 
     public abstract class Tween
     {
         // Fields
-        internal float duration;
         internal float delay;
         internal bool unscaled;
         internal Ease ease = Ease.OutQuad;
         internal TweenCallback onComplete;
         private readonly UnityEngine.Object _target;
+        private readonly float _duration;
         private readonly Func<Action<float>> _begin;
         private Action<float> _apply;
         private float _elapsed;
@@ -28,22 +28,15 @@ namespace DG.Tweening
         internal Tween(UnityEngine.Object target, float duration, Func<Action<float>> begin)
         {
             this._target = target;
-            this.duration = duration;
+            this._duration = duration;
             this._begin = begin;
             TweenManager.Add(this);
         }
 
         // Methods
-        public bool isComplete { get; private set; }
-
         public void Kill()
         {
             this._killed = true;
-        }
-
-        public bool IsActive()
-        {
-            return !this._killed && !this.isComplete;
         }
 
         // Returns true when the tween is done (completed, killed or its target destroyed).
@@ -51,7 +44,6 @@ namespace DG.Tweening
         {
             if (this._killed || this._target == null)
             {
-                this._killed = true;
                 return true;
             }
             this._elapsed += delta;
@@ -64,13 +56,12 @@ namespace DG.Tweening
             {
                 this._apply = this._begin();
             }
-            float p = this.duration <= 0f || t >= this.duration ? 1f : t / this.duration;
-            this._apply(this.ease == Ease.Linear ? p : this.ease == Ease.OutExpo ? (p >= 1f ? 1f : 1f - (float)Math.Pow(2, -10 * p)) : p * (2f - p));
+            float p = this._duration <= 0f || t >= this._duration ? 1f : t / this._duration;
+            this._apply(this.ease == Ease.OutExpo ? (p >= 1f ? 1f : 1f - (float)Math.Pow(2, -10 * p)) : p * (2f - p));
             if (p < 1f)
             {
                 return false;
             }
-            this.isComplete = true;
             if (this.onComplete != null)
             {
                 this.onComplete();
@@ -108,10 +99,6 @@ namespace DG.Tweening
 
         internal static void KillAll()
         {
-            foreach (Tween tween in _tweens)
-            {
-                tween.Kill();
-            }
             _tweens.Clear();
         }
     }
@@ -170,39 +157,17 @@ namespace DG.Tweening
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
         {
-            return new Tweener(target, duration, () =>
-            {
-                float s = target.alpha;
-                return p => target.alpha = _Lerp(s, endValue, p);
-            });
+            return _Float(target, endValue, duration, () => target.alpha, a => target.alpha = a);
         }
 
         public static Tweener DOFade(this Image target, float endValue, float duration)
         {
-            return new Tweener(target, duration, () =>
-            {
-                float s = target.color.a;
-                return p =>
-                {
-                    Color c = target.color;
-                    c.a = _Lerp(s, endValue, p);
-                    target.color = c;
-                };
-            });
+            return _Float(target, endValue, duration, () => target.color.a, a => target.color = new Color { a = a });
         }
 
         public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
         {
-            return new Tweener(target, duration, () =>
-            {
-                float s = target.color.a;
-                return p =>
-                {
-                    Color c = target.color;
-                    c.a = _Lerp(s, endValue, p);
-                    target.color = c;
-                };
-            });
+            return _Float(target, endValue, duration, () => target.color.a, a => target.color = new Color { a = a });
         }
 
         public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
@@ -225,15 +190,16 @@ namespace DG.Tweening
 
         public static Tweener DOScaleY(this Transform target, float endValue, float duration)
         {
+            return _Float(target, endValue, duration, () => target.localScale.y, y => target.localScale = new Vector3(target.localScale.x, y, target.localScale.z));
+        }
+
+        // Moves one float from its value when the tween begins (after its delay) to endValue.
+        private static Tweener _Float(UnityEngine.Object target, float endValue, float duration, Func<float> get, Action<float> set)
+        {
             return new Tweener(target, duration, () =>
             {
-                float s = target.localScale.y;
-                return p =>
-                {
-                    Vector3 v = target.localScale;
-                    v.y = _Lerp(s, endValue, p);
-                    target.localScale = v;
-                };
+                float s = get();
+                return p => set(_Lerp(s, endValue, p));
             });
         }
     }

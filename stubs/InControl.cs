@@ -8,6 +8,6 @@ namespace InControl
             this.Name = name;
         }
 
-        public string Name { get; private set; }
+        public string Name { get; }
     }
 }

@@ -1,5 +1,4 @@
 // Plain stand-in for the Steamworks.NET binding of the Steam client, written from the project's calls.
-using System;
 using System.Collections.Generic;
 
 public class SteamManager
@@ -9,36 +8,18 @@ public class SteamManager
 
 namespace Steamworks
 {
-    public struct CSteamID : IEquatable<CSteamID>
+    public record struct CSteamID(ulong m_SteamID)
     {
         public static readonly CSteamID Nil = new CSteamID();
-        public ulong m_SteamID;
-
-        public CSteamID(ulong id)
-        {
-            this.m_SteamID = id;
-        }
-
-        public static bool operator ==(CSteamID a, CSteamID b) { return a.m_SteamID == b.m_SteamID; }
-        public static bool operator !=(CSteamID a, CSteamID b) { return a.m_SteamID != b.m_SteamID; }
-        public bool Equals(CSteamID other) { return this.m_SteamID == other.m_SteamID; }
-        public override bool Equals(object obj) { return obj is CSteamID && this.Equals((CSteamID)obj); }
-        public override int GetHashCode() { return this.m_SteamID.GetHashCode(); }
     }
 
     public struct AppId_t
     {
         public uint m_AppId;
-
-        internal AppId_t(uint value)
-        {
-            this.m_AppId = value;
-        }
     }
 
     public struct GameOverlayActivated_t
     {
-        public byte m_bActive;
     }
 
     public sealed class Callback<T>
@@ -46,10 +27,6 @@ namespace Steamworks
         public delegate void DispatchDelegate(T param);
 
         internal static readonly List<DispatchDelegate> handlers = new List<DispatchDelegate>();
-
-        private Callback()
-        {
-        }
 
         public static Callback<T> Create(DispatchDelegate func)
         {
@@ -76,7 +53,7 @@ namespace Steamworks
         public static bool BGetDLCDataByIndex(int iDLC, out AppId_t pAppID, out bool pbAvailable, out string pchName, int cchNameBufferSize)
         {
             bool found = iDLC >= 0 && iDLC < SteamHost.dlcs.Count;
-            pAppID = found ? new AppId_t(SteamHost.dlcs[iDLC].Key) : new AppId_t();
+            pAppID = new AppId_t { m_AppId = found ? SteamHost.dlcs[iDLC].Key : 0 };
             pbAvailable = found;
             pchName = found ? SteamHost.dlcs[iDLC].Value : "";
             return found;
@@ -101,16 +78,6 @@ namespace Steamworks
             pnWidth = pnHeight = iImage > 0 ? 64u : 0u;
             return iImage > 0;
         }
-
-        public static bool GetImageRGBA(int iImage, byte[] pubDest, int nDestBufferSize)
-        {
-            if (iImage <= 0 || pubDest == null || nDestBufferSize < 64 * 64 * 4)
-            {
-                return false;
-            }
-            Array.Clear(pubDest, 0, 64 * 64 * 4);
-            return true;
-        }
     }
 
     public static class SteamFriends
@@ -118,20 +85,12 @@ namespace Steamworks
         public static void ActivateGameOverlayToWebPage(string pchURL)
         {
             SteamHost.lastWebPage = pchURL;
-            GameOverlayActivated_t param = new GameOverlayActivated_t();
-            param.m_bActive = 1;
-            Callback<GameOverlayActivated_t>.Raise(param);
+            Callback<GameOverlayActivated_t>.Raise(new GameOverlayActivated_t());
         }
 
         public static int GetLargeFriendAvatar(CSteamID steamIDFriend)
         {
             return steamIDFriend == CSteamID.Nil ? 0 : 1;
-        }
-
-        public static string GetFriendPersonaName(CSteamID steamIDFriend)
-        {
-            string name;
-            return SteamHost.names.TryGetValue(steamIDFriend.m_SteamID, out name) ? name : "";
         }
     }
 
@@ -140,7 +99,6 @@ namespace Steamworks
     {
         internal static readonly List<KeyValuePair<uint, string>> dlcs = new List<KeyValuePair<uint, string>>();
         internal static readonly HashSet<uint> subscribed = new HashSet<uint>();
-        internal static readonly Dictionary<ulong, string> names = new Dictionary<ulong, string>();
         internal static bool started;
 
         public static bool overlayEnabled { get; set; } = true;
@@ -161,11 +119,6 @@ namespace Steamworks
             subscribed.Add(appId);
         }
 
-        public static void SetPersonaName(ulong steamId, string name)
-        {
-            names[steamId] = name;
-        }
-
         public static void CloseOverlay()
         {
             Callback<GameOverlayActivated_t>.Raise(new GameOverlayActivated_t());
@@ -175,7 +128,6 @@ namespace Steamworks
         {
             dlcs.Clear();
             subscribed.Clear();
-            names.Clear();
             started = false;
             overlayEnabled = true;
             lastWebPage = null;

@@ -7,7 +7,8 @@ namespace TMPro
     {
     }
 
-    public class TextMeshProUGUI : MonoBehaviour
+    // What the screen-space and the world-space text components share.
+    public abstract class TMP_Text : MonoBehaviour
     {
         private Material _fontMaterial;
 
@@ -17,13 +18,11 @@ namespace TMPro
         public Material fontMaterial { get { return this._fontMaterial ??= Object.Instantiate(this.fontSharedMaterial); } set { this.fontSharedMaterial = value; this._fontMaterial = null; } }
     }
 
-    public class TextMeshPro : MonoBehaviour
+    public class TextMeshProUGUI : TMP_Text
     {
-        private Material _fontMaterial;
+    }
 
-        public string text { get; set; }
-        public TextMeshProFont font { get; set; }
-        public Material fontSharedMaterial { get; set; }
-        public Material fontMaterial { get { return this._fontMaterial ??= Object.Instantiate(this.fontSharedMaterial); } set { this.fontSharedMaterial = value; this._fontMaterial = null; } }
+    public class TextMeshPro : TMP_Text
+    {
     }
 }

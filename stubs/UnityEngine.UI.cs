@@ -3,7 +3,7 @@ namespace UnityEngine.UI
 {
     public class Image : MonoBehaviour
     {
-        public Color color { get; set; } = Color.white;
+        public Color color { get; set; } = new Color { a = 1f };
         public RectTransform rectTransform { get { return this.transform as RectTransform; } }
     }
 }

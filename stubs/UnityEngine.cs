@@ -48,18 +48,13 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            Object o = Instantiate(original);
-            Transform t = o is GameObject g ? g.transform : ((Component)o).transform;
+            T o = Instantiate(original);
+            Transform t = o is GameObject g ? g.transform : (o as Component).transform;
             t.position = position;
             t.rotation = rotation;
             return o;
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
         }
 
         public static T Instantiate<T>(T original) where T : Object
@@ -187,24 +182,21 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() { return this._components.OfType<T>().ToArray(); }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return this.GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        }
+        public T GetComponentInChildren<T>() { return this.GetComponentsInChildren<T>().FirstOrDefault(); }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>()
         {
             List<T> list = new List<T>();
-            this._Collect(list, includeInactive);
+            this._Collect(list);
             return list.ToArray();
         }
 
-        private void _Collect<T>(List<T> list, bool all)
+        private void _Collect<T>(List<T> list)
         {
-            if (all || this.activeInHierarchy) {
+            if (this.activeInHierarchy) {
                 list.AddRange(this._components.OfType<T>());
                 foreach (Transform child in this._transform._children) {
-                    child.gameObject._Collect(list, all);
+                    child.gameObject._Collect(list);
                 }
             }
         }
@@ -251,7 +243,6 @@ namespace UnityEngine
         public override string name { get { return this._go.name; } set { this._go.name = value; } }
 
         public T GetComponent<T>() { return this._go.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return this._go.GetComponents<T>(); }
     }
 
     public class Behaviour : Component
@@ -278,7 +269,7 @@ namespace UnityEngine
             set { this._local = this._parent == null ? value : value - this._parent.position; }
         }
         public Vector3 localScale { get; set; } = Vector3.one;
-        public Quaternion rotation { get; set; } = Quaternion.identity;
+        public Quaternion rotation { get; set; }
         public Transform parent { get { return this._parent; } set { this._SetParent(value, true); } }
         public int childCount { get { return this._children.Count; } }
 
@@ -348,27 +339,24 @@ namespace UnityEngine
 
     public static class Input
     {
-        private static HashSet<KeyCode> _held = new(), _pressed = new(), _released = new(), _now = new(), _down = new(), _up = new();
+        private static HashSet<KeyCode> _pressed = new(), _released = new(), _down = new(), _up = new();
 
-        public static bool GetKey(KeyCode key) { return _now.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return _down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return _up.Contains(key); }
 
-        internal static void _Press(KeyCode key) { _held.Add(key); _pressed.Add(key); }
-        internal static void _Release(KeyCode key) { _held.Remove(key); _released.Add(key); }
+        internal static void _Press(KeyCode key) { _pressed.Add(key); }
+        internal static void _Release(KeyCode key) { _released.Add(key); }
 
         internal static void _Latch()
         {
             _down = _pressed;
             _up = _released;
-            _now = new HashSet<KeyCode>(_held.Concat(_down));
             _pressed = new();
             _released = new();
         }
 
         internal static void _Clear()
         {
-            _held = new();
             _pressed = new();
             _released = new();
             _Latch();
@@ -382,7 +370,7 @@ namespace UnityEngine
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public class TextAsset : Object
     {
@@ -490,7 +478,7 @@ namespace UnityEngine
 
         private static void _Apply(GameObject go, string key, string v)
         {
-            float[] f = v.Split(',').Select(x => key == "pos" || key == "scale" || key == "anchored" || key == "size" ? _F(x) : 0f).ToArray();
+            float[] f = key is "pos" or "scale" or "anchored" or "size" ? v.Split(',').Select(_F).ToArray() : null;
             RectTransform rt = (RectTransform)go._transform;
             switch (key) {
                 case "pos": rt.localPosition = new Vector3(f[0], f[1], f.Length > 2 ? f[2] : 0f); break;
@@ -510,8 +498,8 @@ namespace UnityEngine
                     float a = _F(v);
                     foreach (Component c in go._components) {
                         if (c is CanvasGroup g) { g.alpha = a; }
-                        if (c is Image i) { i.color = new Color(i.color.r, i.color.g, i.color.b, a); }
-                        if (c is SpriteRenderer r) { r.color = new Color(r.color.r, r.color.g, r.color.b, a); }
+                        if (c is Image i) { i.color = new Color { a = a }; }
+                        if (c is SpriteRenderer r) { r.color = new Color { a = a }; }
                     }
                     break;
                 case "event": go.GetComponent<Animator>()._events.Add(v.Split(':', 4)); break;
@@ -566,7 +554,7 @@ namespace UnityEngine
         public static string LayerToName(int layer) { return layer >= 0 && layer < _Names.Length ? _Names[layer] : ""; }
     }
 
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, Depth = 3 }
 
     public sealed class Camera : Behaviour
     {
@@ -579,7 +567,7 @@ namespace UnityEngine
         public float aspect { get; set; } = 16f / 9f;
     }
 
-    public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+    public enum AnimatorUpdateMode { Normal, UnscaledTime }
 
     public class Animator : Behaviour
     {
@@ -590,8 +578,6 @@ namespace UnityEngine
         public AnimatorUpdateMode updateMode { get; set; }
 
         private float _Clock() { return this.updateMode == AnimatorUpdateMode.UnscaledTime ? Time.realtimeSinceStartup : Time.time; }
-
-        public void Play(string stateName) { this.SetTrigger(stateName); }
 
         public void SetTrigger(string name)
         {
@@ -611,15 +597,10 @@ namespace UnityEngine
         }
     }
 
-    public class Renderer : Component
-    {
-        public bool enabled { get; set; } = true;
-    }
-
-    public class SpriteRenderer : Renderer
+    public class SpriteRenderer : Component
     {
         public int sortingOrder { get; set; }
-        public Color color { get; set; } = Color.white;
+        public Color color { get; set; } = new Color { a = 1f };
     }
 
     public class ParticleSystem : Component
@@ -638,10 +619,8 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
-        public bool loop { get; set; }
         public bool isPlaying { get; private set; }
 
-        public void Play() { this.PlayDelayed(0f); }
         public void Stop() { this.isPlaying = false; }
 
         public void PlayDelayed(float delay)
@@ -652,7 +631,7 @@ namespace UnityEngine
 
         internal override void _Advance()
         {
-            if (this.isPlaying && !this.loop && Time.realtimeSinceStartup >= this._end - 1e-4f) {
+            if (this.isPlaying && Time.realtimeSinceStartup >= this._end - 1e-4f) {
                 this.isPlaying = false;
             }
         }
@@ -663,15 +642,10 @@ namespace UnityEngine
         public float alpha { get; set; } = 1f;
     }
 
+    // Only the alpha is ever read or set.
     public struct Color
     {
-        public float r, g, b, a;
-
-        public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public Color(float r, float g, float b) : this(r, g, b, 1f) { }
-
-        public static Color white { get { return new Color(1f, 1f, 1f); } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
+        public float a;
     }
 
     public struct Vector2
@@ -681,21 +655,11 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-        public float magnitude { get { return (float)Math.Sqrt(this.x * this.x + this.y * this.y); } }
 
-        public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-        public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).magnitude < 1e-5f; }
-        public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-        public override bool Equals(object o) { return o is Vector2 v && this.x == v.x && this.y == v.y; }
-        public override int GetHashCode() { return (this.x, this.y).GetHashCode(); }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", this.x, this.y); }
     }
 
     public struct Vector3
@@ -707,45 +671,30 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-        public float magnitude { get { return (float)Math.Sqrt(this.x * this.x + this.y * this.y + this.z * this.z); } }
 
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-        public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-        public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
-        public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
         public override bool Equals(object o) { return o is Vector3 v && this.x == v.x && this.y == v.y && this.z == v.z; }
         public override int GetHashCode() { return (this.x, this.y, this.z).GetHashCode(); }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", this.x, this.y, this.z); }
     }
 
+    // A rotation is only carried along: nothing turns.
     public struct Quaternion
     {
-        public float x, y, z, w;
-
-        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-
-        public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
     }
 
     public static class Mathf
     {
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }
-        public static float Min(float a, float b) { return a < b ? a : b; }
-        public static int Min(int a, int b) { return a < b ? a : b; }
         public static float Abs(float f) { return Math.Abs(f); }
         public static float Round(float f) { return (float)Math.Round(f); }
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-        public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-        public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
+        public static float Clamp01(float v) { return v < 0f ? 0f : v > 1f ? 1f : v; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 
