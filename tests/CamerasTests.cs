@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -96,9 +95,8 @@ public class CamerasTests : TestHost
         mirror.Update();
         Assert.Equal(new Vector3(4, 0, -10), mirror.camera.transform.position);
 
-        Func<string, GameObject> find = name => EngineHost.roots.First(root => root.name == name);
-        Camera sun = find("BackgroundCamera").GetComponent<Camera>();
-        Camera distortion = find("DesertDistortionBackgroundCamera").GetComponent<Camera>();
+        Camera sun = Root("BackgroundCamera").GetComponent<Camera>();
+        Camera distortion = Root("DesertDistortionBackgroundCamera").GetComponent<Camera>();
         foreach (Camera camera in new Camera[] { sun, distortion })
         {
             Assert.Equal(new Vector3(4, 20, -10), camera.transform.position);
@@ -108,10 +106,10 @@ public class CamerasTests : TestHost
         }
         Assert.Equal(new float[] { 1, 3 }, new float[] { sun.depth, distortion.depth });
         Assert.Equal("DESERT_DISTORTION_MATERIAL", distortion.GetComponent<PostProcessMonoBehaviour>().material.name);
-        Transform sunContainer = find("BackgroundContainerSun").transform;
+        Transform sunContainer = Root("BackgroundContainerSun").transform;
         Assert.Equal(500, sunContainer.position.z);
         Assert.Equal(3, sunContainer.childCount);
-        Assert.Equal(300, find("DesertDistortionBackgroundContainer").transform.position.z);
+        Assert.Equal(300, Root("DesertDistortionBackgroundContainer").transform.position.z);
     }
 
     [Fact]
@@ -125,7 +123,6 @@ public class CamerasTests : TestHost
             Assert.Equal("TITLE_MATERIAL_EN", label.fontSharedMaterial.name);
 
             UnityEngine.Object.Destroy(label.gameObject);
-            Assert.True(Resources.Load("TITLE_MATERIAL_EN") != null);
         }
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -10,11 +9,6 @@ public class ExplanationsTests : TestHost
     private static GameObject Child(GameObject parent, string path)
     {
         return parent.transform.Find(path).gameObject;
-    }
-
-    private static string Text(GameObject parent, string path)
-    {
-        return Child(parent, path).GetComponent<TextMeshProUGUI>().text;
     }
 
     private static ExplanationPopup OpenExplanation(string id, string controllerId, List<int> closes)
@@ -36,12 +30,6 @@ public class ExplanationsTests : TestHost
         return dots;
     }
 
-    private static List<string> Sounds()
-    {
-        Transform audio = MonoBehaviourSingleton<AudioManager>.instance.transform;
-        return Enumerable.Range(0, audio.childCount).Select(i => audio.GetChild(i).name).ToList();
-    }
-
     [Fact]
     public void ExplanationPopupSlidesInThenTheKeyboardsContinueClosesIt()
     {
@@ -49,8 +37,8 @@ public class ExplanationsTests : TestHost
         List<int> closes = new List<int>();
         ExplanationPopup popup = OpenExplanation(Explanation.MULTIPLAYER_PUZZLE_NORMAL, "KEYBOARD", closes);
         RectTransform title = Child(popup.skin, "Title").GetComponent<RectTransform>();
-        Assert.Equal("Puzzle", Text(popup.skin, "Title"));
-        Assert.Equal("Normal", Text(popup.skin, "Difficulty/DifficultyTitle"));
+        Assert.Equal("Puzzle", Text(popup.skin.transform, "Title"));
+        Assert.Equal("Normal", Text(popup.skin.transform, "Difficulty/DifficultyTitle"));
         Assert.Equal("EXPLANATION_SPELLS_DARK", Child(popup.skin, "Difficulty/DarkSpells").transform.GetChild(0).name);
         Assert.Equal(-1200f, title.anchoredPosition.y);
         Key(KeyCode.Return);
@@ -83,7 +71,7 @@ public class ExplanationsTests : TestHost
         Frames(0.3f);
         Assert.Equal("o*oo", Dots(popup.skin));
         Assert.Equal(-2000f, pages.GetComponent<RectTransform>().anchoredPosition.x, 3);
-        Assert.Equal("Race", Text(pages.transform.GetChild(1).gameObject, "Title"));
+        Assert.Equal("Race", Text(pages.transform.GetChild(1), "Title"));
         Assert.StartsWith("SFX_MENU_SELECT_0", Sounds().Single());
         Key(KeyCode.LeftArrow);
         Assert.Equal("*ooo", Dots(popup.skin));
@@ -128,7 +116,7 @@ public class ExplanationsTests : TestHost
     {
         List<int> closes = new List<int>();
         ExplanationPopup easy = OpenExplanation(Explanation.MULTIPLAYER_SURVIVAL_EASY, "KEYBOARD", closes);
-        Assert.Equal("Easy", Text(easy.skin, "Difficulty/DifficultyTitle"));
+        Assert.Equal("Easy", Text(easy.skin.transform, "Difficulty/DifficultyTitle"));
         Assert.Equal(1, Child(easy.skin, "Difficulty/LightSpells").transform.childCount);
         Assert.Equal(0, Child(easy.skin, "Difficulty/DarkSpells").transform.childCount);
         ExplanationPopup single = OpenExplanation(Explanation.SINGLE_PLAYER_RACE_01, "KEYBOARD", closes);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -31,7 +30,7 @@ public class KeybindingTests : TestHost
 
     private string Text(int index, string path)
     {
-        return this.Row(index).Find(path).GetComponent<TextMeshProUGUI>().text;
+        return Text(this.Row(index), path);
     }
 
     private bool Editing(int index)

@@ -21,11 +21,6 @@ public class PlayTests : TestHost
         return EngineHost.roots.Count(root => root.name == "WIZARD");
     }
 
-    private static string[] Sounds()
-    {
-        return MonoBehaviourSingleton<AudioManager>.instance.gameObject.GetComponentsInChildren<AudioSource>().Select(source => source.name).ToArray();
-    }
-
     [Fact]
     public void WizardMovesNudgesOnceCastsAndDies()
     {

@@ -1,23 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Steamworks;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
 public class PopupsTests : TestHost
 {
-    private static Transform Popups()
-    {
-        return EngineHost.roots.First(g => g.name == "Popups").transform;
-    }
-
-    private static string Text(GameObject skin, string path)
-    {
-        return skin.transform.Find(path).GetComponent<TextMeshProUGUI>().text;
-    }
-
     [Fact]
     public void MessagePopupContinueClosesItAndRaisesCloseOnce()
     {
@@ -26,9 +14,9 @@ public class PopupsTests : TestHost
         int closes = 0;
         popup.close += (BasePopup p) => closes++;
         popup.Open();
-        Assert.Equal("Title", Text(popup.skin, "Background/ErrorTitle"));
-        Assert.Equal("Message", Text(popup.skin, "Background/Description"));
-        Assert.Equal("Continue", Text(popup.skin, "Background/ButtonContainer/POPUP_LIST_ITEM/Label"));
+        Assert.Equal("Title", Text(popup.skin.transform, "Background/ErrorTitle"));
+        Assert.Equal("Message", Text(popup.skin.transform, "Background/Description"));
+        Assert.Equal("Continue", Text(popup.skin.transform, "Background/ButtonContainer/POPUP_LIST_ITEM/Label"));
         Key(KeyCode.Return);
         Key(KeyCode.Return);
         Assert.False(popup.skin.activeSelf);
@@ -91,9 +79,9 @@ public class PopupsTests : TestHost
         Frames(0.3f);
         Assert.True(icon.activeSelf);
         popup.Close();
-        Assert.Equal("The host has left the game", Text(popup.skin, "HostDropped/TextBack"));
+        Assert.Equal("The host has left the game", Text(popup.skin.transform, "HostDropped/TextBack"));
         Frames(0.6f);
-        Assert.Equal("Swapping host...", Text(popup.skin, "HostDropped/TextFront"));
+        Assert.Equal("Swapping host...", Text(popup.skin.transform, "HostDropped/TextFront"));
         Assert.Empty(events);
         Assert.True(popup.skin.activeSelf);
         Frames(1.5f);
@@ -119,9 +107,9 @@ public class PopupsTests : TestHost
         Start();
         Assert.Empty(DLCManager.instance.CheckDLC());
         DLCManager.instance.OpenStore();
-        Assert.Equal("Connection problem", Text(Popups().GetChild(0).gameObject, "Background/ErrorTitle"));
+        Assert.Equal("Connection problem", Text(Root("Popups").transform.GetChild(0), "Background/ErrorTitle"));
         Key(KeyCode.Return);
-        Assert.Equal(0, Popups().childCount);
+        Assert.Equal(0, Root("Popups").transform.childCount);
     }
 
     [Fact]
@@ -153,9 +141,9 @@ public class PopupsTests : TestHost
         Assert.Empty(DLCManager.instance.CheckDLC());
         SteamHost.overlayEnabled = false;
         DLCManager.instance.OpenStore();
-        Assert.Equal("Overlay not available", Text(Popups().GetChild(0).gameObject, "Background/ErrorTitle"));
+        Assert.Equal("Overlay not available", Text(Root("Popups").transform.GetChild(0), "Background/ErrorTitle"));
         Key(KeyCode.Return);
-        Assert.Equal(0, Popups().childCount);
+        Assert.Equal(0, Root("Popups").transform.childCount);
         Assert.Null(SteamHost.lastWebPage);
         SteamHost.overlayEnabled = true;
         DLCManager.instance.OpenStore();

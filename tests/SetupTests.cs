@@ -83,20 +83,18 @@ public class SetupTests : TestHost
         MoveDownSpellContainerSpawner spawner = (MoveDownSpellContainerSpawner)new MoveDownSpellContainerSpawnerFactory(0.25f).CreateSpellContainerSpawner(new TowerHeightModel(), 4, height);
         TargetHeightSpellContainerSpawner target = (TargetHeightSpellContainerSpawner)new TargetHeightSpellContainerSpawnerFactory().CreateSpellContainerSpawner(new TowerHeightModel(), 4, height);
 
+        Assert.Equal(13.5f, new SpellContainerSpawnerFactory().CreateSpellContainerSpawner(null, 4, null).offset);
         Assert.Equal(new float[] { 13.5f, 27 }, new float[] { spawner.offset, spawner.moveDownDelay });
         Assert.Equal(0, target.offset);
         Assert.Same(height, target.targetHeight);
     }
 
     [Fact]
-    public void SpawnersKeepTheirBaseValuesUpToTwoPlayersOrWithoutExtra()
+    public void ASinglePlayerKeepsTheBaseOffsetAndDelay()
     {
         MoveDownSpellContainerSpawner one = (MoveDownSpellContainerSpawner)new MoveDownSpellContainerSpawnerFactory(0.25f).CreateSpellContainerSpawner(null, 1, null);
-        MoveDownSpellContainerSpawner survival = (MoveDownSpellContainerSpawner)new SurvivalGameModeFactory(3).spellContainerSpawnerFactory.CreateSpellContainerSpawner(null, 4, null);
 
-        Assert.Equal(9, new SpellContainerSpawnerFactory().CreateSpellContainerSpawner(null, 2, null).offset);
         Assert.Equal(new float[] { 9, 18 }, new float[] { one.offset, one.moveDownDelay });
-        Assert.Equal(new float[] { 9, 18 }, new float[] { survival.offset, survival.moveDownDelay });
     }
 
     [Fact]

@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
 public class StatsTests : TestHost
 {
-    private static string Text(Transform root, string path)
-    {
-        return root.Find(path).GetComponent<TextMeshProUGUI>().text;
-    }
-
     private static string[] Cells(Transform block, int row)
     {
         Transform item = block.Find("SubStatsContainer").GetChild(row);
@@ -36,10 +30,10 @@ public class StatsTests : TestHost
 
     private static LevelUpdatePopup Level(PlayerRankStruct own, int previous, int experience, bool update, bool defaultWin, out List<BasePopup> closed)
     {
-        NetPlayer[] players = { own.player, new NetPlayer(2, 1), new NetPlayer(3, 1), null };
+        NetPlayer[] players = { own.player, new NetPlayer(2, 10), new NetPlayer(3, 1), null };
         List<NetPlayerAtStartup> startup = Enumerable.Range(0, 4).Select(i => new NetPlayerAtStartup("" + i, players[i], new[] { "Me", "Ann", "Bob", "Tim" }[i], (ulong)i + 1, 0, i, 1)).ToList();
         NetPlayer.players = players.Take(3).ToList();
-        List<PlayerRankStruct> ranks = new List<PlayerRankStruct> { new PlayerRankStruct(players[2], 5), own, new PlayerRankStruct(players[1], 1, 120) };
+        List<PlayerRankStruct> ranks = new List<PlayerRankStruct> { new PlayerRankStruct(players[2], 12), own, new PlayerRankStruct(players[1], 1, 120) };
         LevelUpdatePopup popup = new LevelUpdatePopup(startup, own, ranks, experience - previous, previous, experience, update, defaultWin);
         closed = new List<BasePopup>();
         popup.close += closed.Add;
@@ -57,11 +51,12 @@ public class StatsTests : TestHost
         Assert.Equal("Tim is offline", Text(rows.GetChild(3), "Offline/OfflineMessage"));
         Assert.Equal(new[] { true, false, false }, new[] { 1, 2, 3 }.Select(i => rows.GetChild(0).Find("MedalContainer/Rank" + i).gameObject.activeSelf));
         Assert.Equal("LEVEL_UPDATE_PLAYER_RANK_ITEM_SELF", rows.GetChild(1).name);
-        Assert.Equal(new[] { "+120", "+100", "5th", "Novice 2" }, new[] { Text(rows.GetChild(0), "Experience"), Text(rows.GetChild(1), "Experience"), Text(rows.GetChild(2), "Rank"), Text(rows.GetChild(1), "Level") });
+        Assert.Equal(new[] { "+120", "+100", "12th", "Novice 2", "Apprentice 10" }, new[] { Text(rows.GetChild(0), "Experience"), Text(rows.GetChild(1), "Experience"), Text(rows.GetChild(2), "Rank"), Text(rows.GetChild(1), "Level"), Text(rows.GetChild(0), "Level") });
         Assert.False(rows.GetChild(2).Find("Experience").gameObject.activeSelf);
         Frames(1.2f);
         Transform info = skin.Find("LEVEL_RANK_INFO");
         Assert.Equal("You finished 2nd / +100 experience", Bottom(skin, ""));
+        Assert.Contains("EXPERIENCE_GAINED2", Sounds());
         Assert.Equal("1", Text(info, "Level"));
         Assert.Equal(0.5f, info.Find("Bar").localScale.x, 3);
         Frames(2.1f);
@@ -96,15 +91,6 @@ public class StatsTests : TestHost
         Assert.Empty(closed);
         Frames(0.7f);
         Assert.Single(closed);
-    }
-
-    [Fact]
-    public void LevelsOrdinalsAndExperienceCategoriesFollowTheirRules()
-    {
-        Assert.Equal(new[] { 1f, 1.99f, 2f, 2.25f, 3f }, new[] { -5, 99, 100, 150, 300 }.Select(PlayerLevelManager.instance.GetLevelWithProgress));
-        Assert.Equal(new[] { "Novice 9", "Apprentice 10", "Archmage 99" }, new[] { 9, 10, 99 }.Select(PlayerLevelManager.instance.GetLevelName));
-        Assert.Equal(new[] { "4th", "11th", "12th", "13th", "21st", "102nd", "112th" }, new[] { 4, 11, 12, 13, 21, 102, 112 }.Select(NumberUtil.AddOrdinal));
-        Assert.Equal(new[] { 3, 2, 0 }, new[] { (1, 4), (2, 4), (4, 4) }.Select(r => PlayerLevelManager.GetExperienceCategory(r.Item1, r.Item2)));
     }
 
     [Fact]

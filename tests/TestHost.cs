@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Steamworks;
+using TMPro;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -46,6 +49,23 @@ public abstract class TestHost : IDisposable
         EngineHost.Step(FRAME);
         EngineHost.Release(key);
         EngineHost.Step(FRAME);
+    }
+
+    protected static GameObject Root(string name)
+    {
+        return EngineHost.roots.First(root => root.name == name);
+    }
+
+    protected static string Text(Transform root, string path)
+    {
+        return root.Find(path).GetComponent<TextMeshProUGUI>().text;
+    }
+
+    // The sounds playing now, by name.
+    protected static List<string> Sounds()
+    {
+        Transform audio = MonoBehaviourSingleton<AudioManager>.instance.transform;
+        return Enumerable.Range(0, audio.childCount).Select(i => audio.GetChild(i).name).ToList();
     }
 
     public void Dispose()

@@ -6,7 +6,7 @@ using Xunit;
 
 public class TournamentTests : TestHost
 {
-    private int nexts;
+    private int _nexts;
 
     // Match ranks "1,2,4" per player, keyed prefix + index.
     private static Dictionary<string, List<PlayerMatchResult>> Results(string prefix, params string[] players)
@@ -23,12 +23,11 @@ public class TournamentTests : TestHost
         return results;
     }
 
-    private TournamentResultsPopup Results(List<NetPlayerAtStartup> net, string winner, bool autoNext, params string[] players)
+    private TournamentResultsPopup OpenResults(List<NetPlayerAtStartup> net, string winner, bool autoNext, params string[] players)
     {
-        string prefix = net == null ? "C" : "P";
-        List<string> ids = new List<string>(Results(prefix, players).Keys);
-        TournamentResultsPopup popup = new TournamentResultsPopup(net, ids, Results(prefix, players), 5, "RACE", new List<int> { 0, 1, 2 }, winner, autoNext);
-        popup.next += () => this.nexts++;
+        Dictionary<string, List<PlayerMatchResult>> results = Results(net == null ? "C" : "P", players);
+        TournamentResultsPopup popup = new TournamentResultsPopup(net, new List<string>(results.Keys), results, 5, "RACE", new List<int> { 0, 1, 2 }, winner, autoNext);
+        popup.next += () => this._nexts++;
         popup.Open();
         return popup;
     }
@@ -41,11 +40,6 @@ public class TournamentTests : TestHost
     private static bool Shown(Transform root, string path)
     {
         return root.Find(path).gameObject.activeSelf;
-    }
-
-    private static string Text(Transform root, string path)
-    {
-        return root.Find(path).GetComponent<TextMeshProUGUI>().text;
     }
 
     // The results row whose name label shows name.
@@ -118,7 +112,7 @@ public class TournamentTests : TestHost
     {
         Start();
         // 4th none, 3rd one bronze, 2nd two silver, 1st three gold; medals past the target of 5 go to overtime.
-        TournamentResultsPopup popup = Results(null, "C2", false, "4,3,2,1", "1,1,1", "2,2,1");
+        TournamentResultsPopup popup = OpenResults(null, "C2", false, "4,3,2,1", "1,1,1", "2,2,1");
         GameObject confirm = popup.skin.transform.Find("PlayerInfo/ConfirmButton").gameObject;
         Transform row = Row(popup, "Player");
         Assert.Equal("DOT DOT DOT DOT DOT BRONZE SILVER SILVER GOLD-* GOLD-*", Medals(row));
@@ -139,7 +133,7 @@ public class TournamentTests : TestHost
         EngineHost.Click(confirm);
         Key(KeyCode.Return);
         EngineHost.Click(confirm);
-        Assert.Equal(1, this.nexts);
+        Assert.Equal(1, this._nexts);
     }
 
     [Fact]
@@ -174,18 +168,18 @@ public class TournamentTests : TestHost
     public void AutoNextTakesNoInputAndRaisesNextOnce1Point5SecondsAfterTheTrophy()
     {
         Start();
-        TournamentResultsPopup popup = Results(null, "C1", true, "2", "1");
+        TournamentResultsPopup popup = OpenResults(null, "C1", true, "2", "1");
         float trophyEnd = 0;
         Until(() => popup.skin.GetComponentInChildren<AnimationEventHandler>() != null);
         popup.skin.GetComponentInChildren<AnimationEventHandler>().animationEvent += (string name) => trophyEnd = Time.time;
         Until(() => trophyEnd > 0);
         Key(KeyCode.Return);
-        Assert.Equal(0, this.nexts);
+        Assert.Equal(0, this._nexts);
 
-        Until(() => this.nexts > 0);
+        Until(() => this._nexts > 0);
         Assert.InRange(Time.time - trophyEnd, 1.5f, 1.6f);
         Frames(2);
-        Assert.Equal(1, this.nexts);
+        Assert.Equal(1, this._nexts);
     }
 
     [Fact]
@@ -194,17 +188,17 @@ public class TournamentTests : TestHost
         Start();
         NetPlayer bob = new NetPlayer(2, 1);
         NetPlayer.players.Add(bob);
-        TournamentResultsPopup popup = Results(new List<NetPlayerAtStartup> { Net("P0", new NetPlayer(1, 1), "Anna"), Net("P1", bob, "Bob") }, "P0", false, "1", "2");
+        TournamentResultsPopup popup = OpenResults(new List<NetPlayerAtStartup> { Net("P0", new NetPlayer(1, 1), "Anna"), Net("P1", bob, "Bob") }, "P0", false, "1", "2");
         Assert.False(Shown(Row(popup, "Anna"), "Online"));
         Assert.Equal("DOT DOT DOT DOT DOT SILVER-* SILVER-*", Medals(Row(popup, "Bob")));
 
         // CONTINUE counts only once the effects are done.
         Key(KeyCode.Return);
-        Assert.Equal(0, this.nexts);
+        Assert.Equal(0, this._nexts);
         Until(() => Shown(popup.skin.transform, "PlayerInfo/ConfirmButton"));
         Assert.Null(popup.skin.GetComponentInChildren<AnimationEventHandler>());
         Key(KeyCode.Return);
         Key(KeyCode.Return);
-        Assert.Equal(1, this.nexts);
+        Assert.Equal(1, this._nexts);
     }
 }
