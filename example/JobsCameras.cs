@@ -6,14 +6,11 @@ using UnityEngine;
 public static partial class Program {
 	// tower-cameras [tower height] [lowest tower] [highest tower] [widest tower] [raise]
 	private static void TowerCameras( string[] args ) {
-		float[] values = { 20, 25, 50, 80, 10 };
-		for ( int i = 0; i < args.Length && i < values.Length; i++ ) {
-			values[i] = F( args[i] );
-		}
+		string[] a = _Args( args, "20", "25", "50", "80", "10" );
 		string[] ids = { "TOWER_HEIGHT", "LOWEST_TOWER", "HIGHEST_TOWER", "WIDEST_TOWER" };
 		GameModel gameModel = new GameModel();
 		for ( int i = 0; i < ids.Length; i++ ) {
-			gameModel.AddDataModel( ids[i], i == 0 ? new TowerHeightModel( values[i] ) : new DataModelFloat( values[i] ) );
+			gameModel.AddDataModel( ids[i], i == 0 ? new TowerHeightModel( F( a[i] ) ) : new DataModelFloat( F( a[i] ) ) );
 		}
 		List<ZoomableCamera> zoomables = new List<ZoomableCamera>();
 		foreach ( AbstractTowerCamera camera in new AbstractTowerCamera[] { new TowerCamera(), new SingleTowerCamera(), new WidthTowerCamera() } ) {
@@ -32,8 +29,8 @@ public static partial class Program {
 		foreach ( float seconds in new float[] { 0, 0.5f, 1.5f, -1, 0.5f, 1.5f } ) {
 			if ( seconds < 0 ) {
 				foreach ( string id in new string[] { "TOWER_HEIGHT", "HIGHEST_TOWER", "WIDEST_TOWER" } ) {
-					gameModel.GetDataModel<DataModelFloat>( id ).value += values[4];
-					Console.WriteLine( "--- " + id + " + " + values[4] );
+					gameModel.GetDataModel<DataModelFloat>( id ).value += F( a[4] );
+					Console.WriteLine( "--- " + id + " + " + F( a[4] ) );
 				}
 				continue;
 			}
@@ -48,6 +45,7 @@ public static partial class Program {
 
 	// backgrounds [x] [top] [bottom]
 	private static void Backgrounds( string[] args ) {
+		string[] a = _Args( args, "4", "30", "10" );
 		ZoomableCamera zoomable = new ZoomableCamera();
 		List<AbstractBackground> backgrounds = new SinglePlayerPuzzleGameModeFactory( 10, 20, 3 ).backgroundFactory.CreateBackgrounds( zoomable );
 		MirrorCamera fixedHeight = new MirrorCamera( zoomable.camera, "Foreground", "MirrorCameraIgnoringY", false, true );
@@ -56,8 +54,8 @@ public static partial class Program {
 		foreach ( AbstractBackground background in backgrounds ) {
 			updater.update += background.Update;
 		}
-		zoomable.camera.transform.position = new Vector3( args.Length > 0 ? F( args[0] ) : 4, 0, -10 );
-		zoomable.SetVerticalBounds( args.Length > 1 ? F( args[1] ) : 30, args.Length > 2 ? F( args[2] ) : 10 );
+		zoomable.camera.transform.position = new Vector3( F( a[0] ), 0, -10 );
+		zoomable.SetVerticalBounds( F( a[1] ), F( a[2] ) );
 		Frames( _FRAME );
 		Screen( "zoomable camera moved" );
 		foreach ( GameObject root in EngineHost.roots ) {
@@ -71,16 +69,17 @@ public static partial class Program {
 
 	// fonts [language] [label material] [source material]
 	private static void Fonts( string[] args ) {
-		Singleton<LanguageManager>.instance.currentLanguage = args.Length > 0 ? args[0] : "en";
+		string[] a = _Args( args, "en", "Title Outline", "Body Shadow" );
+		Singleton<LanguageManager>.instance.currentLanguage = a[0];
 		Singleton<FontManager>.instance.RegisterFontReplacement( "Title", "en", new FontReplacementStruct( "TITLE_FONT_EN", "TITLE_MATERIAL_EN" ) );
 		Singleton<FontManager>.instance.RegisterFontReplacement( "", "en", new FontReplacementStruct( "TEXT_FONT_EN" ) );
 		for ( int run = 1; run <= 2; run++ ) {
 			GameObject labelObject = new GameObject( "Label" );
 			TextMeshProUGUI label = labelObject.AddComponent<TextMeshProUGUI>();
-			label.fontSharedMaterial = new Material( args.Length > 1 ? args[1] : "Title Outline" );
+			label.fontSharedMaterial = new Material( a[1] );
 			FontChanger changer = labelObject.AddComponent<FontChanger>();
 			_PrintLabel( run + ": FontChanger added", label );
-			changer.UpdateFontMaterial( new Material( args.Length > 2 ? args[2] : "Body Shadow" ) );
+			changer.UpdateFontMaterial( new Material( a[2] ) );
 			_PrintLabel( run + ": source material given", label );
 			UnityEngine.Object.Destroy( labelObject );
 			Console.WriteLine( run + ": label destroyed; resource TITLE_MATERIAL_EN alive: " + ( Resources.Load( "TITLE_MATERIAL_EN" ) != null ) );

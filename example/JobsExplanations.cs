@@ -5,47 +5,49 @@ using UnityEngine;
 public static partial class Program {
 	// explanation-popup [explanation id] [continue|invite|click]
 	private static void ExplanationPopup( string[] args ) {
-		string how = args.Length > 1 ? args[1] : "continue";
+		string[] a = _Args( args, Explanation.MULTIPLAYER_PUZZLE_NORMAL, "continue" );
+		string how = a[1];
 		// INVITE has no default key, so I is mapped to it here.
 		MonoBehaviourSingleton<InputManager>.instance.MapInput( "KEYBOARD", KeyCode.I.ToString(), "INVITE" );
-		global::ExplanationPopup popup = new global::ExplanationPopup( args.Length > 0 ? args[0] : Explanation.MULTIPLAYER_PUZZLE_NORMAL, new List<AbstractGameController> { new AbstractGameController( "KEYBOARD" ) } );
+		ExplanationPopup popup = new ExplanationPopup( a[0], new List<AbstractGameController> { new AbstractGameController( "KEYBOARD" ) } );
 		popup.close += ( BasePopup closed ) => Console.WriteLine( "--- close raised" );
 		popup.Open();
 		Frames( 0.5f );
 		Screen( "sliding in" );
-		_ExKey( "CONTINUE" );
+		_Act( "CONTINUE" );
 		Frames( 0.5f );
 		Screen( "slid in (CONTINUE during the slide was ignored)" );
 		if ( how == "click" ) {
 			EngineHost.Click( popup.skin );
 		} else {
-			_ExKey( how == "invite" ? "INVITE" : "CONTINUE" );
+			Key( how == "invite" ? KeyCode.I : _Bound( "CONTINUE" ) );
 		}
 		Frames( 1.1f );
-		Console.WriteLine( how + ": shown " + popup.skin.activeSelf + ", explanations on " + Singleton<ExplanationManager>.instance.explanationsEnabled + ", in player stats " + _ExStats().explanationsEnabled );
+		Console.WriteLine( how + ": shown " + popup.skin.activeSelf + ", explanations on " + Singleton<ExplanationManager>.instance.explanationsEnabled + ", in player stats " + _PlayerStats().explanationsEnabled );
 	}
 
 	// explanation-overview-popup [controller id] [moves: R, L] [back|click]
 	private static void ExplanationOverviewPopup( string[] args ) {
-		string controllerId = args.Length > 0 ? args[0] : "KEYBOARD";
+		string[] a = _Args( args, "KEYBOARD", "LRRRRL", "back" );
+		string controllerId = a[0];
 		if ( controllerId != "KEYBOARD" ) {
 			// Any other controller id stands for a gamepad.
 			MonoBehaviourSingleton<ControllerManager>.instance.SetDeviceForControllerId( controllerId, new InControl.InputDevice( "GAMEPAD" ) );
 		}
-		global::ExplanationOverviewPopup popup = new global::ExplanationOverviewPopup( controllerId );
+		ExplanationOverviewPopup popup = new ExplanationOverviewPopup( controllerId );
 		popup.close += ( BasePopup closed ) => closed.Cleanup();
 		popup.Open();
 		Frames( 0.1f );
 		_ExPage( popup, "open" );
-		foreach ( char move in args.Length > 1 ? args[1] : "LRRRRL" ) {
-			_ExKey( move == 'L' ? "LEFT" : "RIGHT" );
+		foreach ( char move in a[1] ) {
+			_Act( move == 'L' ? "LEFT" : "RIGHT" );
 			Frames( 0.3f );
 			_ExPage( popup, move == 'L' ? "left" : "right" );
 		}
-		if ( args.Length > 2 && args[2] == "click" ) {
+		if ( a[2] == "click" ) {
 			EngineHost.Click( WBTools.FindChildByName( popup.skin, "Back" ) );
 		} else {
-			_ExKey( "BACK" );
+			_Act( "BACK" );
 		}
 		Screen( "closed" );
 	}
@@ -72,16 +74,6 @@ public static partial class Program {
 	}
 
 	private static HashSet<Transform> _exShown = new HashSet<Transform>();
-
-	// Presses the key bound to the action in the saved key mapping (I for INVITE).
-	private static void _ExKey( string actionId ) {
-		KeybindingItemSelectModel model = _ExStats().keyMapping.Find( binding => binding.id == actionId );
-		Key( model != null ? model.inputId : KeyCode.I );
-	}
-
-	private static PlayerStats _ExStats() {
-		return Singleton<SaveDataManager>.instance.GetSaveModel<PlayerStats>( "PS" );
-	}
 
 	private static List<Transform> _ExChildren( GameObject parent ) {
 		List<Transform> children = new List<Transform>();

@@ -6,13 +6,8 @@ using TMPro;
 public static partial class Program {
 	// keybinding-popup [row index] [key] | keybinding-popup show
 	private static void KeybindingPopup( string[] args ) {
-		List<KeybindingItemSelectModel> mapping = Singleton<SaveDataManager>.instance.GetSaveModel<PlayerStats>( "PS" ).keyMapping;
-		void Act( string actionId, int times ) {
-			for ( int i = 0; i < times; i++ ) {
-				Key( mapping.Find( model => model.id == actionId ).inputId );
-			}
-		}
-		global::KeybindingPopup popup = new global::KeybindingPopup();
+		List<KeybindingItemSelectModel> mapping = _PlayerStats().keyMapping;
+		KeybindingPopup popup = new KeybindingPopup();
 		popup.close += ( BasePopup closed ) => {
 			Console.WriteLine( "--- closed, user saved" );
 			closed.Cleanup();
@@ -25,33 +20,34 @@ public static partial class Program {
 		if ( args.Length > 0 && args[0] == "show" ) {
 			return;
 		}
-		int row = args.Length > 0 ? I( args[0] ) : 1;
-		KeyCode key = args.Length > 1 ? Enum.Parse<KeyCode>( args[1], true ) : KeyCode.K;
-		Act( "DOWN", row );
-		Act( "CONTINUE", 1 );
+		string[] a = _Args( args, "1", "K" );
+		int row = I( a[0] );
+		KeyCode key = Enum.Parse<KeyCode>( a[1], true );
+		_Act( "DOWN", row );
+		_Act( "CONTINUE" );
 		Frames( 0.1f );
 		_KbRows( popup, "CONTINUE on row " + row, row, 1 );
 		Frames( 0.25f );
 		_KbRows( popup, "0.25 s later", row, 1 );
 		Key( key );
 		_KbRows( popup, key + " pressed and released", row, 1 );
-		Act( "CONTINUE", 1 );
+		_Act( "CONTINUE" );
 		Frames( 0.1f );
 		Key( KeyCode.Mouse0 );
 		_KbRows( popup, "CONTINUE, Mouse0", row, 1 );
 		Key( KeyCode.Escape );
 		_KbRows( popup, "Escape", row, 1 );
-		Act( "DOWN", mapping.Count - row );
-		Act( "CONTINUE", 1 );
+		_Act( "DOWN", mapping.Count - row );
+		_Act( "CONTINUE" );
 		Frames( 0.1f );
 		_KbRows( popup, "Reset chosen", 0, 99 );
 		KeyCode old = mapping[row].inputId;
-		Act( "UP", mapping.Count - row );
-		Act( "CONTINUE", 1 );
+		_Act( "UP", mapping.Count - row );
+		_Act( "CONTINUE" );
 		Frames( 0.1f );
 		Key( key );
 		_KbRows( popup, "rebound again", row, 1 );
-		Act( "BACK", 1 );
+		_Act( "BACK" );
 		foreach ( KeyCode pressed in new KeyCode[] { old, key } ) {
 			heard = string.Empty;
 			Key( pressed );

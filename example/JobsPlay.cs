@@ -14,7 +14,7 @@ public static partial class Program {
 		}
 		ControllableWizard wizard = _Wizard( stage, Singleton<InputActionManager>.instance.GetNewInputLayer(), "KEYBOARD" );
 		Transform view = stage.transform.GetChild( 0 );
-		EngineHost.Press( _Key( "RIGHT" ) );
+		EngineHost.Press( _Bound( "RIGHT" ) );
 		for ( int frame = 1; frame <= ( args.Length > 0 ? F( args[0] ) : 1f ) * 30 + 0.5f; frame++ ) {
 			float last = view.position.x;
 			EngineHost.Step( _FRAME );
@@ -22,19 +22,19 @@ public static partial class Program {
 				_Stage( "holding RIGHT " + frame / 30f + " s, speed " + ( ( view.position.x - last ) * 30 ).ToString( "0.00" ) );
 			}
 		}
-		EngineHost.Release( _Key( "RIGHT" ) );
+		EngineHost.Release( _Bound( "RIGHT" ) );
 		Frames( 2f );
-		Key( _Key( "NUDGE_LEFT" ) );
+		_Act( "NUDGE_LEFT" );
 		_Stage( "NUDGE_LEFT" );
-		Key( _Key( "NUDGE_LEFT" ) );
+		_Act( "NUDGE_LEFT" );
 		_Stage( "NUDGE_LEFT again" );
 		Frames( 0.3f );
 		_Stage( "trail ended" );
-		Key( _Key( "ACTIVATE_SPELL" ) );
+		_Act( "ACTIVATE_SPELL" );
 		Frames( 0.3f );
 		_Stage( "ACTIVATE_SPELL" );
 		foreach ( string action in new[] { "ACTIVATE_SPELL_DARK", "PLAYER_OVERVIEW", "ROTATE_RIGHT" } ) {
-			Key( _Key( action ) );
+			_Act( action );
 		}
 		Frames( 1f );
 		wizard.Die();
@@ -47,10 +47,6 @@ public static partial class Program {
 		stage.AddComponent<UpdateHandler>().update += wizard.Update;
 		view.transform.Find( "WizardObject/Wizard" ).GetComponent<AnimationEventHandler>().animationEvent += ( string name ) => Console.WriteLine( "  " + stage.name + " animation " + name );
 		return wizard;
-	}
-
-	private static KeyCode _Key( string action ) {
-		return Singleton<SaveDataManager>.instance.GetSaveModel<PlayerStats>( "PS" ).keyMapping.First( model => model.id == action ).inputId;
 	}
 
 	private static void _Stage( string title ) {

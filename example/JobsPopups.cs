@@ -7,20 +7,21 @@ using UnityEngine;
 public static partial class Program {
 	// message-popup [title] [message]
 	private static void MessagePopup( string[] args ) {
-		MessagePopup popup = new MessagePopup( args.Length > 0 ? args[0] : "Notice", args.Length > 1 ? args[1] : "Something happened." );
+		string[] a = _Args( args, "Notice", "Something happened." );
+		MessagePopup popup = new MessagePopup( a[0], a[1] );
 		int closes = 0;
 		popup.close += ( BasePopup p ) => closes++;
 		popup.Open();
 		Screen( "open" );
-		Key( KeyCode.Return );
-		Key( KeyCode.Return );
+		_Act( "CONTINUE" );
+		_Act( "CONTINUE" );
 		Screen( "CONTINUE twice: close raised " + closes + " time(s), " + _Skins() );
 	}
 
 	// game-info-button-popup [seconds to show the screen at...]
 	private static void GameInfoButtonPopup( string[] args ) {
 		GameInfoButtonPopup popup = new GameInfoButtonPopup();
-		popup.close += ( BasePopup p ) => Console.WriteLine( "close at " + Time.realtimeSinceStartup.ToString( "0.00" ) + " s" );
+		popup.close += ( BasePopup p ) => Console.WriteLine( "close at " + _Now() + " s" );
 		popup.Open();
 		foreach ( string time in args.Length > 0 ? args : new string[] { "0", "0.15", "0.3", "5", "5.2", "5.4" } ) {
 			Frames( F( time ) - Time.realtimeSinceStartup );
@@ -30,26 +31,27 @@ public static partial class Program {
 
 	// host-migration-popup [seconds until Close] [seconds to run]
 	private static void HostMigrationPopup( string[] args ) {
-		float closeAt = args.Length > 0 ? F( args[0] ) : 1f;
+		string[] a = _Args( args, "1", "4" );
+		float closeAt = F( a[0] );
 		HostMigrationPopup popup = new HostMigrationPopup();
-		popup.minTimeVisible += () => Console.WriteLine( Time.realtimeSinceStartup.ToString( "0.00" ) + " s minTimeVisible" );
-		popup.close += ( BasePopup p ) => Console.WriteLine( Time.realtimeSinceStartup.ToString( "0.00" ) + " s close" );
+		popup.minTimeVisible += () => Console.WriteLine( _Now() + " s minTimeVisible" );
+		popup.close += ( BasePopup p ) => Console.WriteLine( _Now() + " s close" );
 		popup.Open();
 		Screen( "open" );
 		GameObject icon = popup.skin.transform.Find( "HostDropped/Image" ).gameObject;
 		TextMeshProUGUI text = popup.skin.transform.Find( "HostDropped/TextFront" ).GetComponent<TextMeshProUGUI>();
 		string shown = null;
-		while ( Time.realtimeSinceStartup < ( args.Length > 1 ? F( args[1] ) : 4f ) ) {
+		while ( Time.realtimeSinceStartup < F( a[1] ) ) {
 			EngineHost.Step( _FRAME );
 			popup.Update();
 			if ( closeAt >= 0 && Time.realtimeSinceStartup >= closeAt ) {
-				Console.WriteLine( Time.realtimeSinceStartup.ToString( "0.00" ) + " s Close called" );
+				Console.WriteLine( _Now() + " s Close called" );
 				popup.Close();
 				closeAt = -1;
 			}
 			string now = "\"" + text.text + "\" icon " + ( icon.activeSelf ? "on" : "off" ) + ( popup.skin.activeSelf ? "" : ", popup hidden" );
 			if ( now != shown ) {
-				Console.WriteLine( Time.realtimeSinceStartup.ToString( "0.00" ) + " s " + now );
+				Console.WriteLine( _Now() + " s " + now );
 				shown = now;
 			}
 		}
@@ -60,10 +62,10 @@ public static partial class Program {
 		Console.WriteLine( "CheckDLC: [" + string.Join( ", ", DLCManager.instance.CheckDLC() ) + "]" );
 		DLCManager.instance.OpenStore();
 		Screen( "OpenStore" );
-		Key( KeyCode.Return );
+		_Act( "CONTINUE" );
 		Screen( "CONTINUE, " + _Skins() );
-		string name = args.Length > 0 ? args[0] : "EXTRA";
-		string idText = args.Length > 1 ? args[1] : "7";
+		string[] a = _Args( args, "EXTRA", "7" );
+		string name = a[0], idText = a[1];
 		object id = int.TryParse( idText, out int number ) ? number : idText;
 		DLCManager.instance.AddDLCMapping( name, id );
 		try {
@@ -93,7 +95,7 @@ public static partial class Program {
 			if ( SteamHost.overlayEnabled ) {
 				SteamHost.CloseOverlay();
 			} else {
-				Key( KeyCode.Return );
+				_Act( "CONTINUE" );
 			}
 			Screen( ( SteamHost.overlayEnabled ? "overlay closed, " : "CONTINUE, " ) + _Skins() );
 		}

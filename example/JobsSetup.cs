@@ -78,12 +78,6 @@ public static partial class Program {
 		}
 	}
 
-	private static string[] _Args( string[] args, params string[] defaults ) {
-		string[] values = args.Length > defaults.Length ? args : defaults;
-		Array.Copy( args, values, args.Length );
-		return values;
-	}
-
 	// Public values, lists and nested objects spelled out.
 	private static string _Show( object value ) {
 		string text = value == null ? "-" : value.ToString();

@@ -22,8 +22,8 @@ public static partial class Program {
 			}
 			startup.Add( new NetPlayerAtStartup( "P" + i, netPlayer, player[0], (ulong)i, 0, i % 4, 1 ) );
 		}
-		global::LevelUpdatePopup popup = new global::LevelUpdatePopup( startup, ranks[0], ranks, I( args[1] ) - I( args[0] ), I( args[0] ), I( args[1] ), true, bool.Parse( args[2] ) );
-		popup.close += ( BasePopup p ) => Console.WriteLine( "closed at " + Time.realtimeSinceStartup.ToString( "0.00" ) + " s" );
+		LevelUpdatePopup popup = new LevelUpdatePopup( startup, ranks[0], ranks, I( args[1] ) - I( args[0] ), I( args[0] ), I( args[1] ), true, bool.Parse( args[2] ) );
+		popup.close += ( BasePopup p ) => Console.WriteLine( "closed at " + _Now() + " s" );
 		Transform skin = popup.skin.transform;
 		popup.Open();
 		Frames( 1.5f );
@@ -47,24 +47,24 @@ public static partial class Program {
 				data[pair[0]] = pair[1];
 			}
 		}
-		Singleton<SaveDataManager>.instance.GetSaveModel<PlayerStats>( "PS" ).Read( data );
+		_PlayerStats().Read( data );
 		User user = (User)MonoBehaviourSingleton<UserManager>.instance.currentUser;
 		user.Read( data );
 		Singleton<SaveDataManager>.instance.SaveUser( user );
 
-		global::StatsPopup popup = new global::StatsPopup();
+		StatsPopup popup = new StatsPopup();
 		popup.Open();
 		Screen( "stats" );
 		if ( Array.IndexOf( args, "click" ) >= 0 ) {
 			EngineHost.Click( popup.skin );
 		} else {
-			Key( KeyCode.Escape );
+			_Act( "BACK" );
 		}
 		Console.WriteLine( "popup active: " + popup.skin.activeSelf );
 	}
 
 	private static void GraphicsSettingsPopup( string[] args ) {
-		global::GraphicsSettingsPopup popup = new global::GraphicsSettingsPopup();
+		GraphicsSettingsPopup popup = new GraphicsSettingsPopup();
 		popup.close += ( BasePopup p ) => Console.WriteLine( "closed" );
 		popup.Open();
 		Screen( "open" );

@@ -28,7 +28,7 @@ public static partial class Program {
 		string winner = args.Length > 2 ? args[2] : "0";
 		TournamentResultsPopup popup = new TournamentResultsPopup( _tnNet, _tnIds, _tnResults, args.Length > 0 ? I( args[0] ) : 5, "RACE", _tnWizards, winner == "-" ? null : _tnIds[I( winner )], mode == "auto" );
 		int nexts = 0;
-		popup.next += () => { nexts++; Console.WriteLine( "next at t = " + _TnTime() ); };
+		popup.next += () => { nexts++; Console.WriteLine( "next at t = " + _Now() ); };
 		popup.Open();
 		Frames( 0.5f );
 		Screen( "before the last match's medals" );
@@ -37,17 +37,17 @@ public static partial class Program {
 		while ( nexts == 0 && !confirm.activeSelf ) {
 			EngineHost.Step( _FRAME );
 			if ( trophy == null && ( trophy = popup.skin.GetComponentInChildren<AnimationEventHandler>() ) != null ) {
-				trophy.animationEvent += ( string name ) => Console.WriteLine( name + " at t = " + _TnTime() );
+				trophy.animationEvent += ( string name ) => Console.WriteLine( name + " at t = " + _Now() );
 			}
 		}
-		Console.WriteLine( "confirm shown " + confirm.activeSelf + " at t = " + _TnTime() + ", scale " + confirm.transform.localScale );
+		Console.WriteLine( "confirm shown " + confirm.activeSelf + " at t = " + _Now() + ", scale " + confirm.transform.localScale );
 		Frames( 0.2f );
 		Screen( "effects done" );
 		for ( int i = 0; i < 2 && mode != "auto"; i++ ) {
 			if ( mode == "click" ) {
 				EngineHost.Click( confirm );
 			}
-			Key( KeyCode.Return );
+			_Act( "CONTINUE" );
 		}
 		Frames( 2 );
 		Console.WriteLine( "next raised " + nexts + "x" );
@@ -80,10 +80,6 @@ public static partial class Program {
 
 	private static void _TnState( BasePopup popup ) {
 		Console.WriteLine( "shown " + popup.skin.activeSelf + ", alpha " + popup.skin.GetComponent<CanvasGroup>().alpha.ToString( "0.00" ) );
-	}
-
-	private static string _TnTime() {
-		return Time.realtimeSinceStartup.ToString( "0.00" );
 	}
 
 	private static List<NetPlayerAtStartup> _TnPlayers( string[] specs ) {

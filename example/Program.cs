@@ -4,10 +4,8 @@ using System.Reflection;
 using TMPro;
 using UnityEngine;
 
-/// <summary>
-/// Does the engine's part for each job: creates the start, steps frames, presses keys, clicks, and
-/// prints what is on screen. The jobs are the methods of the Jobs*.cs files, named after the job.
-/// </summary>
+// Does the engine's part for each job: creates the start, steps frames, presses keys, clicks, and
+// prints what is on screen. The jobs are the methods of the Jobs*.cs files, named after the job.
 public static partial class Program {
 	private const float _FRAME = 1f / 30f;
 
@@ -48,6 +46,21 @@ public static partial class Program {
 		EngineHost.Step( _FRAME );
 	}
 
+	// Presses the key bound to the action in the saved key mapping, times over.
+	private static void _Act( string actionId, int times = 1 ) {
+		for ( int i = 0; i < times; i++ ) {
+			Key( _Bound( actionId ) );
+		}
+	}
+
+	private static KeyCode _Bound( string actionId ) {
+		return _PlayerStats().keyMapping.Find( model => model.id == actionId ).inputId;
+	}
+
+	private static PlayerStats _PlayerStats() {
+		return Singleton<SaveDataManager>.instance.GetSaveModel<PlayerStats>( "PS" );
+	}
+
 	private static float F( string text ) {
 		return float.Parse( text, CultureInfo.InvariantCulture );
 	}
@@ -56,9 +69,20 @@ public static partial class Program {
 		return int.Parse( text, CultureInfo.InvariantCulture );
 	}
 
+	// The job's arguments, with the defaults in place of those not given.
+	private static string[] _Args( string[] args, params string[] defaults ) {
+		string[] values = args.Length > defaults.Length ? args : defaults;
+		Array.Copy( args, values, args.Length );
+		return values;
+	}
+
+	private static string _Now() {
+		return Time.realtimeSinceStartup.ToString( "0.00" );
+	}
+
 	// Every active object on screen with its position and text.
 	private static void Screen( string title ) {
-		Console.WriteLine( "--- " + title + " (t = " + Time.realtimeSinceStartup.ToString( "0.00" ) + " s)" );
+		Console.WriteLine( "--- " + title + " (t = " + _Now() + " s)" );
 		foreach ( GameObject root in EngineHost.roots ) {
 			_Print( root.transform, 0 );
 		}
