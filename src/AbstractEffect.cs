@@ -4,8 +4,6 @@ public abstract class AbstractEffect {
 
     public event Action<AbstractEffect> complete;
 
-    public event Action<AbstractEffect> finish;
-
     public AbstractEffect(bool instant, string target) {
         this.instant = instant;
         this.target = target;
@@ -21,7 +19,6 @@ public abstract class AbstractEffect {
     public virtual AbstractEffect Clone() {
         AbstractEffect clone = (AbstractEffect)MemberwiseClone();
         clone.complete = null;
-        clone.finish = null;
         clone.finished = false;
         return clone;
     }
@@ -41,9 +38,6 @@ public abstract class AbstractEffect {
         finished = true;
         if (complete != null) {
             complete(this);
-        }
-        if (finish != null) {
-            finish(this);
         }
     }
 }

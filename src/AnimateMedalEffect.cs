@@ -1,9 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 
-/// <summary>
-/// Pops a medal in from zero scale with its sound; the medal stays hidden until the effect starts.
-/// </summary>
 public class AnimateMedalEffect : AbstractEffect {
 
     private const float _SCALE_TIME = 0.3f;

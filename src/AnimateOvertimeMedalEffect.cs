@@ -2,9 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using TMPro;
 
-/// <summary>
-/// Shows the overtime count "+n" with a short pop and its sound.
-/// </summary>
 public class AnimateOvertimeMedalEffect : AbstractEffect {
 
     private const float _SCALE_TIME = 0.3f;

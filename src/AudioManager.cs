@@ -1,9 +1,6 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class AudioManager : MonoBehaviourSingleton<AudioManager> {
-	private List<AudioSource> _sources = new List<AudioSource>();
-
 	public AudioController PlaySfx( string name, float volume = 1f, float delay = 0f, float pitch = 1f ) {
 		GameObject sfx = new GameObject( name );
 		sfx.transform.SetParent( transform );
@@ -12,18 +9,14 @@ public class AudioManager : MonoBehaviourSingleton<AudioManager> {
 		source.volume = volume;
 		source.pitch = pitch;
 		source.PlayDelayed( delay );
-		_sources.Add( source );
 		return new AudioController( source );
 	}
 
-	// A sound's object goes when the sound has ended (or was stopped and destroyed).
+	// A sound's object goes when the sound has ended.
 	private void Update() {
-		foreach ( AudioSource source in _sources.ToArray() ) {
-			if ( source == null || !source.isPlaying ) {
-				_sources.Remove( source );
-				if ( source != null ) {
-					Destroy( source.gameObject );
-				}
+		foreach ( AudioSource source in gameObject.GetComponentsInChildren<AudioSource>() ) {
+			if ( !source.isPlaying ) {
+				Destroy( source.gameObject );
 			}
 		}
 	}

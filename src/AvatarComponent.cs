@@ -5,9 +5,9 @@ using Steamworks;
 /// Shows the avatar object once Steam has the player's image; it stays hidden until then.
 /// </summary>
 public class AvatarComponent {
-	GameObject _avatar;
+	private GameObject _avatar;
 	// The id whose image is still awaited; Nil when nothing is pending.
-	CSteamID _steamId = CSteamID.Nil;
+	private CSteamID _steamId = CSteamID.Nil;
 
 	public AvatarComponent( GameObject avatar ) {
 		_avatar = avatar;

@@ -18,7 +18,6 @@ public class BackgroundsFactory
 
     public List<AbstractBackground> CreateBackgrounds(ZoomableCamera zoomableCamera)
     {
-        // Each type is built through its (ZoomableCamera) constructor, in the order given.
         List<AbstractBackground> backgrounds = new List<AbstractBackground>();
         foreach (Type type in this.types)
         {

@@ -7,18 +7,10 @@ public class DLCManager : Singleton<DLCManager> {
 
   public event Action returnFromStore;
 
-  public List<string> ownedDLC { get; private set; }
-
-  public DLCManager() {
-
-    ownedDLC = new List<string>();
-
-  }
+  public List<string> ownedDLC { get; private set; } = new List<string>();
 
   // The back end is chosen here, so Steam must be started before Init for the Steam store.
   public void Init() {
-
-    Cleanup();
 
     if ( SteamManager.Initialized == true ) {
 
@@ -32,18 +24,6 @@ public class DLCManager : Singleton<DLCManager> {
 
     _backEnd.returnFromStore += _HandleReturnFromStore;
     _backEnd.Init();
-
-  }
-
-  public void Cleanup() {
-
-    if ( _backEnd != null ) {
-
-      _backEnd.returnFromStore -= _HandleReturnFromStore;
-      _backEnd.Cleanup();
-      _backEnd = null;
-
-    }
 
   }
 

@@ -1,32 +1,13 @@
-using System;
-
 public class DataModelFloat
 {
-    // Fields
+    // Properties
 
-    private float _value;
-
-    public event Action change;
+    public float value { get; set; }
 
     // Constructor
 
     public DataModelFloat(float value = 0)
     {
-        this._value = value;
-    }
-
-    // Properties
-
-    public float value
-    {
-        get { return this._value; }
-        set
-        {
-            this._value = value;
-            if (this.change != null)
-            {
-                this.change();
-            }
-        }
+        this.value = value;
     }
 }

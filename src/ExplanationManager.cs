@@ -20,7 +20,7 @@ public class ExplanationManager : Singleton<ExplanationManager>
 
     public ExplanationManager()
     {
-        this.explanationsEnabled = true;
+        this.explanationsEnabled = Singleton<SaveDataManager>.instance.GetSaveModel<PlayerStats>("PS").explanationsEnabled;
     }
 
     // Methods
@@ -34,7 +34,7 @@ public class ExplanationManager : Singleton<ExplanationManager>
                 return new ExplanationStruct("EXPLANATION_" + id + "_TITLE", "EXPLANATION_" + id + "_SUBTITLE", "EXPLANATION_IMAGE_" + mode, false);
             }
 
-            foreach (string difficulty in new string[] { "EASY", "NORMAL", "PRO" })
+            foreach (string difficulty in PlayerStats.difficulties)
             {
                 if (id == "MULTIPLAYER_" + mode + "_" + difficulty)
                 {

@@ -43,6 +43,6 @@ public class ExplanationOverviewGameModeItem : ScrollPanelItemRenderer {
 	}
 
 	private void _SetText( GameObject parent, string path, string languageId ) {
-		WBTools.FindChildByName( parent, path ).GetComponent<TextMeshProUGUI>().text = string.IsNullOrEmpty( languageId ) ? string.Empty : LanguageManager.Gets( languageId );
+		WBTools.FindChildByName( parent, path ).GetComponent<TextMeshProUGUI>().text = LanguageManager.Gets( languageId );
 	}
 }

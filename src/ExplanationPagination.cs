@@ -11,9 +11,6 @@ public class ExplanationPagination {
 
 	public ExplanationPagination( GameObject container, int pageCount ) {
 		GameObject parent = WBTools.FindChildByName( container, "Pagination" );
-		if ( parent == null ) {
-			parent = container;
-		}
 
 		for ( int i = 0; i < pageCount; i++ ) {
 			Vector3 position = new Vector3( ( i - ( pageCount - 1 ) * 0.5f ) * _DOT_SPACING, 0, 0 );

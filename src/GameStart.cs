@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The script the engine loads with the first scene. It sets the managers going and nothing more.
-/// </summary>
+// The script the engine would load with the first scene.
 public class GameStart : MonoBehaviour {
 	private void Awake() {
 		DLCManager.instance.Init();

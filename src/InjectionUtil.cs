@@ -6,12 +6,8 @@ public static class InjectionUtil
     public static void Inject(object owner, object target)
     {
         ILocalGameInjectable injectable = target as ILocalGameInjectable;
-        LocalGamePlayController controller = owner as LocalGamePlayController;
         LocalGameController gameController = owner as LocalGameController;
-        if (controller == null && gameController != null)
-        {
-            controller = gameController.localGamePlayController;
-        }
+        LocalGamePlayController controller = gameController != null ? gameController.localGamePlayController : owner as LocalGamePlayController;
         if (injectable != null && controller != null)
         {
             injectable.SetLocalGamePlayController(controller);

@@ -38,8 +38,6 @@ public class InputActionLayer
 
     public void SendRawInput(string inputMethodId, string inputId, string controllerId, float value)
     {
-        this.controllerId = controllerId;
-
         if (this.rawInput != null)
         {
             this.rawInput(inputMethodId, inputId, controllerId, value);

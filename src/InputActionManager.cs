@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 public class InputActionManager : Singleton<InputActionManager>
@@ -23,28 +24,16 @@ public class InputActionManager : Singleton<InputActionManager>
 
     public void SendAction(string actionId, string controllerId, float value)
     {
-        foreach (InputActionLayer layer in this._GetReceivers())
-        {
-            // A handler may clear a layer further down while the input is handed out.
-            if (this._layers.Contains(layer))
-            {
-                layer.SendAction(actionId, controllerId, value);
-            }
-        }
+        this._Send(layer => layer.SendAction(actionId, controllerId, value));
     }
 
     public void SendRawInput(string inputMethodId, string inputId, string controllerId, float value)
     {
-        foreach (InputActionLayer layer in this._GetReceivers())
-        {
-            if (this._layers.Contains(layer))
-            {
-                layer.SendRawInput(inputMethodId, inputId, controllerId, value);
-            }
-        }
+        this._Send(layer => layer.SendRawInput(inputMethodId, inputId, controllerId, value));
     }
 
-    private List<InputActionLayer> _GetReceivers()
+    // From the top down to the first BLOCK_OTHERS layer, taken before any handler runs.
+    private void _Send(Action<InputActionLayer> send)
     {
         List<InputActionLayer> receivers = new List<InputActionLayer>();
 
@@ -58,6 +47,13 @@ public class InputActionManager : Singleton<InputActionManager>
             }
         }
 
-        return receivers;
+        foreach (InputActionLayer layer in receivers)
+        {
+            // A handler may clear a layer further down while the input is handed out.
+            if (this._layers.Contains(layer))
+            {
+                send(layer);
+            }
+        }
     }
 }

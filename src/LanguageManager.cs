@@ -8,16 +8,9 @@ public class LanguageManager : Singleton<LanguageManager>
     private Dictionary<string, string> _texts;
     private string _loadedLanguage;
 
-    // Constructor
-
-    public LanguageManager()
-    {
-        this.currentLanguage = "en";
-    }
-
     // Properties
 
-    public string currentLanguage { get; set; }
+    public string currentLanguage { get; set; } = "en";
 
     // Methods
 

@@ -6,24 +6,22 @@ using TMPro;
 /// Level bar: the "Level" label shows the level, the "Bar" x scale the progress within it.
 /// </summary>
 public class LevelRankInfo {
-	const float _DURATION = 1.5f;
+	private const float _DURATION = 1.5f;
 
 	public event Action<float, float> levelChanged;
 	public event Action complete;
 
-	UpdateHandler _updateHandler;
-	float _from;
-	float _to;
-	float _delay;
+	private float _from;
+	private float _to;
+	private float _delay;
 	// Unscaled seconds since SetProgress; negative while no animation runs.
-	float _time = -1;
+	private float _time = -1;
 
 	public GameObject skin { get; private set; }
 
 	public LevelRankInfo( GameObject container ) {
 		skin = ResourceManager.instance.InstantiateByName( "LEVEL_RANK_INFO", Vector3.zero, container );
-		_updateHandler = skin.AddComponent<UpdateHandler>();
-		_updateHandler.update += _HandleUpdate;
+		skin.AddComponent<UpdateHandler>().update += _HandleUpdate;
 	}
 
 	public void SetProgressInstant( float progress ) {
@@ -41,22 +39,21 @@ public class LevelRankInfo {
 	}
 
 	public void Cleanup() {
-		_updateHandler.update -= _HandleUpdate;
 		GameObject.Destroy( skin );
 	}
 
-	float _GetProgress() {
+	private float _GetProgress() {
 		return _from + ( _to - _from ) * Mathf.Clamp01( ( _time - _delay ) / _DURATION );
 	}
 
-	void _ShowProgress( float progress ) {
+	private void _ShowProgress( float progress ) {
 		int level = Mathf.FloorToInt( progress );
 		Transform bar = WBTools.FindChildByName( skin, "Bar" ).transform;
 		bar.localScale = new Vector3( progress - level, bar.localScale.y, bar.localScale.z );
 		WBTools.FindChildByName( skin, "Level" ).GetComponent<TextMeshProUGUI>().text = level.ToString();
 	}
 
-	void _HandleUpdate() {
+	private void _HandleUpdate() {
 		if ( _time < 0 ) {
 			return;
 		}

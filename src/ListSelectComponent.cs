@@ -14,7 +14,6 @@ public class ListSelectComponent {
 	public event Action<SelectModel, string> select;
 
 	private List<SelectModel> _models;
-	private GameObject _container;
 	private Vector3 _position;
 	private int _visibleItemCount;
 	private int _itemSeparation;
@@ -42,21 +41,35 @@ public class ListSelectComponent {
 		}
 	}
 
-	public ListSelectComponent( List<SelectModel> models, GameObject container, Vector3 position, Type elementType, bool enableInput ) {
-		_Init( models, container, position, enableInput, _VISIBLE_ITEM_COUNT, _ITEM_SEPARATION );
-
-		foreach ( SelectModel model in models ) {
-			_AddElement( elementType, model, 0 );
-		}
-		_Layout();
+	public ListSelectComponent( List<SelectModel> models, GameObject container, Vector3 position, Type elementType, bool enableInput ) : this( models, container, position, model => elementType, enableInput, _VISIBLE_ITEM_COUNT, _ITEM_SEPARATION, 0 ) {
 	}
 
 	// Elements are made by the model's exact type. The last argument is not used.
-	public ListSelectComponent( List<SelectModel> models, GameObject container, Vector3 position, Dictionary<Type, Type> modelTypeToElementType, bool enableInput, int visibleItemCount, int itemSeparation, int itemWidth, object options ) {
-		_Init( models, container, position, enableInput, visibleItemCount, itemSeparation );
+	public ListSelectComponent( List<SelectModel> models, GameObject container, Vector3 position, Dictionary<Type, Type> modelTypeToElementType, bool enableInput, int visibleItemCount, int itemSeparation, int itemWidth, object options ) : this( models, container, position, model => modelTypeToElementType[model.GetType()], enableInput, visibleItemCount, itemSeparation, itemWidth ) {
+	}
+
+	private ListSelectComponent( List<SelectModel> models, GameObject container, Vector3 position, Func<SelectModel, Type> elementTypeOf, bool enableInput, int visibleItemCount, int itemSeparation, int itemWidth ) {
+		_models = models;
+		_position = position;
+		_visibleItemCount = visibleItemCount;
+		_itemSeparation = itemSeparation;
+
+		if ( enableInput ) {
+			_inputLayer = Singleton<InputActionManager>.instance.GetNewInputLayer( InputOverride.NONE );
+			_inputLayer.action += _HandleAction;
+		}
 
 		foreach ( SelectModel model in models ) {
-			_AddElement( modelTypeToElementType[model.GetType()], model, itemWidth );
+			ListSelectElementComponent element = ( ListSelectElementComponent ) Activator.CreateInstance( elementTypeOf( model ), model );
+			GameObject elementSkin = Singleton<ResourceManager>.instance.InstantiateByName( element.skinResourceName, Vector3.zero, container );
+
+			if ( itemWidth > 0 ) {
+				RectTransform rect = elementSkin.GetComponent<RectTransform>();
+				rect.sizeDelta = new Vector2( itemWidth, rect.sizeDelta.y );
+			}
+
+			element.SetSkin( elementSkin );
+			_listElements.Add( element );
 		}
 		_Layout();
 	}
@@ -83,32 +96,6 @@ public class ListSelectComponent {
 			element.Cleanup();
 		}
 		_listElements.Clear();
-	}
-
-	private void _Init( List<SelectModel> models, GameObject container, Vector3 position, bool enableInput, int visibleItemCount, int itemSeparation ) {
-		_models = models;
-		_container = container;
-		_position = position;
-		_visibleItemCount = visibleItemCount;
-		_itemSeparation = itemSeparation;
-
-		if ( enableInput ) {
-			_inputLayer = Singleton<InputActionManager>.instance.GetNewInputLayer( InputOverride.NONE );
-			_inputLayer.action += _HandleAction;
-		}
-	}
-
-	private void _AddElement( Type elementType, SelectModel model, int itemWidth ) {
-		ListSelectElementComponent element = ( ListSelectElementComponent ) Activator.CreateInstance( elementType, model );
-		GameObject elementSkin = Singleton<ResourceManager>.instance.InstantiateByName( element.skinResourceName, Vector3.zero, _container );
-
-		if ( itemWidth > 0 ) {
-			RectTransform rect = elementSkin.GetComponent<RectTransform>();
-			rect.sizeDelta = new Vector2( itemWidth, rect.sizeDelta.y );
-		}
-
-		element.SetSkin( elementSkin );
-		_listElements.Add( element );
 	}
 
 	private void _Layout() {

@@ -9,9 +9,6 @@ public class LocalGameController
 
     // Properties
 
-    public string id { get; private set; }
-    public string gameType { get; private set; }
-    public int numPlayers { get; private set; }
     public bool finished { get; private set; }
     public LocalGamePlayController localGamePlayController { get; private set; }
     // State controllers given from outside, by state id; added on Init in place of defaults.
@@ -23,8 +20,6 @@ public class LocalGameController
 
     public LocalGameController(string id, string gameType)
     {
-        this.id = id;
-        this.gameType = gameType;
         this._stateControllers = new Dictionary<string, object>();
         this.localGamePlayController = new LocalGamePlayController();
     }
@@ -72,7 +67,6 @@ public class LocalGameController
 
     protected virtual void _InitPlayerStats(int numPlayers)
     {
-        this.numPlayers = numPlayers;
     }
 
     protected virtual void _Cleanup()

@@ -18,10 +18,7 @@ public class NavigationMenu {
 
 	// Only keyboard-and-mouse menus are made, so the input method changes nothing.
 	public NavigationMenu( string inputMethodId, GameObject parent ) {
-		_container = WBTools.FindChildByName( parent, "NavigationMenu" );
-		if ( _container == null ) {
-			_container = parent;
-		}
+		_container = parent;
 	}
 
 	public void AddMenuItem( NavigationMenuItemStruct menuItem, string side ) {

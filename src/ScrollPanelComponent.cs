@@ -12,6 +12,7 @@ public class ScrollPanelComponent {
 	private const float _SCROLL_TIME = 0.3f;
 
 	public event Action<SelectModel, int> change;
+	// Never raised: every item is made in the constructor, before anyone can listen.
 	public event Action<ScrollPanelItemRenderer> itemAdded;
 
 	private GameObject _container;
@@ -43,7 +44,6 @@ public class ScrollPanelComponent {
 			itemRenderer.skin.transform.SetParent( container.transform );
 			itemRenderer.skin.transform.localPosition = new Vector3( _step.x * i, _step.y * i, 0 );
 			_itemRenderers.Add( itemRenderer );
-			_OnItemAdded( itemRenderer );
 		}
 
 		_startPosition = container.GetComponent<RectTransform>().anchoredPosition;
@@ -97,7 +97,7 @@ public class ScrollPanelComponent {
 
 	private void _ScrollTo( bool animate ) {
 		RectTransform rect = _container.GetComponent<RectTransform>();
-		Vector2 target = new Vector2( _startPosition.x - _step.x * selectedIndex, _startPosition.y - _step.y * selectedIndex );
+		Vector2 target = _startPosition - _step * selectedIndex;
 
 		if ( _scrollTween != null ) {
 			_scrollTween.Kill();
@@ -107,12 +107,6 @@ public class ScrollPanelComponent {
 			_scrollTween = rect.DOAnchorPos( target, _SCROLL_TIME ).SetEase( Ease.OutExpo ).SetUpdate( true );
 		} else {
 			rect.anchoredPosition = target;
-		}
-	}
-
-	private void _OnItemAdded( ScrollPanelItemRenderer itemRenderer ) {
-		if ( itemAdded != null ) {
-			itemAdded( itemRenderer );
 		}
 	}
 

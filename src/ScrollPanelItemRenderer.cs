@@ -5,10 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ScrollPanelItemRenderer {
 	public GameObject skin { get; protected set; }
-	public SelectModel model { get; private set; }
 
 	public ScrollPanelItemRenderer( SelectModel model ) {
-		this.model = model;
 	}
 
 	public virtual void Cleanup() {

@@ -4,7 +4,6 @@ public class SelectModel
 
     public string id { get; private set; }
     public string name { get; private set; }
-    public string resourceName { get; private set; }
 
     // Constructor
 
@@ -12,6 +11,5 @@ public class SelectModel
     {
         this.id = id;
         this.name = name;
-        this.resourceName = resourceName;
     }
 }

@@ -1,9 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 
-/// <summary>
-/// Bumps a results row down and back, as if hit by the medal landing in it.
-/// </summary>
+// Bumps a results row down and back, as if hit by the medal landing in it.
 public class ShakeResultsItemEffect : AbstractEffect {
 
     private const float _STEP_TIME = 0.04f;

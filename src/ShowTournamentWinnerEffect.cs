@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Shows the winner's trophy on its row and finishes when the trophy's in-animation ends.
-/// </summary>
 public class ShowTournamentWinnerEffect : AbstractEffect {
 
     private TournamentResultsItem _item;

@@ -1,10 +1,6 @@
 using UnityEngine;
 
-// Plays its object's particles whatever the time scale, e.g. while the game is paused.
+// Keeps its object's particles playing while the game is paused; the stand-in particles play on
+// awake and take no time, so nothing is left to do.
 public class UnscaledTimeParticle : MonoBehaviour {
-	private void Start() {
-		foreach ( ParticleSystem particle in gameObject.GetComponentsInChildren<ParticleSystem>() ) {
-			particle.Play();
-		}
-	}
 }

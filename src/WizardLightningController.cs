@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Shows a short lightning bolt from the wizard's spell cast container; the view's child "End" is
-/// placed at the bolt's direction from its start.
-/// </summary>
 public class WizardLightningController {
 
     private const float _VISIBLE_TIME = 0.3f;
@@ -16,8 +12,6 @@ public class WizardLightningController {
 
     private GameObject _lightning;
 
-    private Vector3 _direction;
-
     private float _elapsed;
 
     public WizardLightningController(GameObject parent, GameObject spellCastContainer, bool unscaledTime) {
@@ -26,7 +20,6 @@ public class WizardLightningController {
         this._unscaledTime = unscaledTime;
     }
 
-    // Update
     public void Update() {
         if(this._lightning != null) {
             this._elapsed += this._unscaledTime ? Time.unscaledDeltaTime : Time.deltaTime;
@@ -37,19 +30,16 @@ public class WizardLightningController {
         }
     }
 
-    // Show
     public void Show(Vector3 direction) {
         this._DestroyLightning();
 
-        this._direction = direction;
         this._elapsed = 0f;
 
         this._lightning = ResourceManager.instance.InstantiateByName("WIZARD_LIGHTNING", Vector3.zero, this._parent);
         this._lightning.transform.position = this._spellCastContainer.transform.position;
-        WBTools.FindChildByName(this._lightning, "End").transform.localPosition = this._direction;
+        WBTools.FindChildByName(this._lightning, "End").transform.localPosition = direction;
     }
 
-    // _DestroyLightning
     private void _DestroyLightning() {
         if(this._lightning != null) {
             GameObject.Destroy(this._lightning);
