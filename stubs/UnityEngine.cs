@@ -608,8 +608,11 @@ namespace UnityEngine
         // Plays on awake, as the engine's default.
         public bool isPlaying { get; private set; } = true;
 
+        public float time { get; private set; }
+
         public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }
+        public void Simulate(float t, bool withChildren, bool restart) { this.time = restart ? t : this.time + t; }
     }
 
     public class AudioSource : Behaviour
