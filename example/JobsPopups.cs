@@ -102,6 +102,7 @@ public static partial class Program {
 	}
 
 	private static string _Skins() {
-		return "popup skins left: " + EngineHost.roots.First( g => g.name == "Popups" ).transform.childCount;
+		GameObject popups = EngineHost.roots.FirstOrDefault( g => g.name == "Popups" );
+		return "popup skins left: " + ( popups == null ? 0 : popups.transform.childCount );
 	}
 }
