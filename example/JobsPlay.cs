@@ -74,10 +74,10 @@ public static partial class Program {
 
 	// pause-resume-effects [none (no controller)]
 	private static void PauseResumeEffects( string[] args ) {
-		LocalGamePlayController controller = args.Length > 0 ? null : new LocalGamePlayController();
+		SinglePlayerLocalGameController game = args.Length > 0 ? null : new SinglePlayerLocalGameController( "GAME" );
 		AbstractEffect pause = new PauseGamePlayControllerEffect(), resume = new ResumeGamePlayControllerEffect();
-		InjectionUtil.Inject( controller, pause );
-		InjectionUtil.Inject( controller, resume );
+		InjectionUtil.Inject( game, pause );
+		InjectionUtil.Inject( game, resume );
 		foreach ( AbstractEffect effect in new[] { pause, resume.Clone(), resume } ) {
 			effect.Start();
 			Console.Write( effect.GetType().Name + ( effect == pause || effect == resume ? "" : " clone" ) + ": finished at once " + effect.finished );

@@ -2,15 +2,14 @@ public static class InjectionUtil
 {
     // Methods
 
-    // The owner is a LocalGameController or the LocalGamePlayController itself.
+    // The owner is a LocalGameController; its game-play controller is the one injected.
     public static void Inject(object owner, object target)
     {
         ILocalGameInjectable injectable = target as ILocalGameInjectable;
         LocalGameController gameController = owner as LocalGameController;
-        LocalGamePlayController controller = gameController != null ? gameController.localGamePlayController : owner as LocalGamePlayController;
-        if (injectable != null && controller != null)
+        if (injectable != null && gameController != null)
         {
-            injectable.SetLocalGamePlayController(controller);
+            injectable.SetLocalGamePlayController(gameController.localGamePlayController);
         }
     }
 }

@@ -610,7 +610,6 @@ namespace UnityEngine
 
         public float time { get; private set; }
 
-        public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }
         public void Simulate(float t, bool withChildren, bool restart) { this.time = restart ? t : this.time + t; }
     }

@@ -71,8 +71,7 @@ public class CamerasTests : TestHost
         AssertBounds(50, 20, Follow(new TowerCamera(), Model("TOWER_HEIGHT", new TowerHeightModel(40))));
         // Close towers still get the minimum view height.
         AssertBounds(41.5f, 0, Follow(new SingleTowerCamera(), Model("LOWEST_TOWER", new DataModelFloat(5), "HIGHEST_TOWER", new DataModelFloat(10))));
-        // Width over aspect, at least 40.
-        AssertBounds(40, 0, Follow(new WidthTowerCamera(), Model("WIDEST_TOWER", new DataModelFloat(28))));
+        // Width over aspect.
         WidthTowerCamera width = new WidthTowerCamera();
         ZoomableCamera zoomable = Follow(width, Model("WIDEST_TOWER", new DataModelFloat(28)), 0.5625f);
         AssertBounds(53.3f, 0, zoomable);

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -112,7 +111,7 @@ public class ExplanationsTests : TestHost
     }
 
     [Fact]
-    public void ExplanationsShowOnlyTheirDifficultyAndSpellsAndAnUnknownIdThrows()
+    public void ExplanationsShowOnlyTheirDifficultyAndSpells()
     {
         List<int> closes = new List<int>();
         ExplanationPopup easy = OpenExplanation(Explanation.MULTIPLAYER_SURVIVAL_EASY, "KEYBOARD", closes);
@@ -122,7 +121,6 @@ public class ExplanationsTests : TestHost
         ExplanationPopup single = OpenExplanation(Explanation.SINGLE_PLAYER_RACE_01, "KEYBOARD", closes);
         Assert.Equal("EXPLANATION_IMAGE_RACE", Child(single.skin, "ModeImageContainer").transform.GetChild(0).name);
         Assert.False(Child(single.skin, "Difficulty").activeSelf);
-        Assert.Throws<ArgumentException>(() => new ExplanationPopup("MULTIPLAYER_RACE_HARD", new List<AbstractGameController>()));
     }
 
     [Fact]

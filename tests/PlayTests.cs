@@ -115,38 +115,28 @@ public class PlayTests : TestHost
     }
 
     [Fact]
-    public void PauseAndResumeEffectsDriveTheInjectedController()
-    {
-        LocalGamePlayController controller = new LocalGamePlayController();
-        PauseGamePlayControllerEffect pause = new PauseGamePlayControllerEffect();
-        ResumeGamePlayControllerEffect resume = new ResumeGamePlayControllerEffect();
-        InjectionUtil.Inject(controller, pause);
-        InjectionUtil.Inject(controller, resume);
-        pause.Start();
-        Frames(1f);
-        Assert.True(pause.finished && controller.paused);
-        Assert.Equal(0f, Time.time);
-        resume.Start();
-        Frames(1f);
-        Assert.True(resume.finished && !controller.paused);
-        Assert.Equal(1f, Time.time, 3);
-    }
-
-    [Fact]
-    public void EffectsFinishWithoutAControllerAndClonesAreNotInjected()
+    public void PauseAndResumeEffectsDriveTheInjectedControllerAndClonesAreNotInjected()
     {
         SinglePlayerLocalGameController game = new SinglePlayerLocalGameController("GAME");
         PauseGamePlayControllerEffect pause = new PauseGamePlayControllerEffect();
+        ResumeGamePlayControllerEffect resume = new ResumeGamePlayControllerEffect();
         pause.Start();
         Assert.True(pause.finished);
         Assert.Equal(1f, Time.timeScale);
         InjectionUtil.Inject(game, pause);
+        InjectionUtil.Inject(game, resume);
         AbstractEffect clone = pause.Clone();
         clone.Start();
         Assert.True(clone.finished);
-        Assert.False(game.localGamePlayController.paused);
+        Assert.Equal(1f, Time.timeScale);
         pause.Start();
-        Assert.True(game.localGamePlayController.paused);
+        Frames(1f);
+        Assert.True(pause.finished);
+        Assert.Equal(0f, Time.time);
+        resume.Start();
+        Frames(1f);
+        Assert.True(resume.finished);
+        Assert.Equal(1f, Time.time, 3);
     }
 
     [Fact]

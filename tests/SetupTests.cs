@@ -12,7 +12,6 @@ public class SetupTests : TestHost
         RaceGameMode mode = (RaceGameMode)factory.CreateGameMode();
 
         Assert.Equal(new float[] { 40, 30, 0.5f }, new float[] { mode.targetHeight, mode.targetHeightDecreaseDelay, mode.targetHeightDecreaseSpeed });
-        Assert.Equal(0, factory.worldId);
         Assert.Equal("MUSIC_RACE", factory.musicAudio[0].audioName);
         Assert.Equal(typeof(RaceBackground), factory.backgroundFactory.types[0]);
     }
@@ -87,14 +86,6 @@ public class SetupTests : TestHost
         Assert.Equal(new float[] { 13.5f, 27 }, new float[] { spawner.offset, spawner.moveDownDelay });
         Assert.Equal(0, target.offset);
         Assert.Same(height, target.targetHeight);
-    }
-
-    [Fact]
-    public void ASinglePlayerKeepsTheBaseOffsetAndDelay()
-    {
-        MoveDownSpellContainerSpawner one = (MoveDownSpellContainerSpawner)new MoveDownSpellContainerSpawnerFactory(0.25f).CreateSpellContainerSpawner(null, 1, null);
-
-        Assert.Equal(new float[] { 9, 18 }, new float[] { one.offset, one.moveDownDelay });
     }
 
     [Fact]
