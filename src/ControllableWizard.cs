@@ -183,7 +183,7 @@ public class ControllableWizard : ICleanup, IUpdatable {
                 // Clones copy the wizard as it is now, squashed to Y 0.5. Each clone stacks at a
                 // lower sorting order and fades from alpha 0.6 down by i/8.
                 GameObject gm = (GameObject)GameObject.Instantiate(this._gameObject, pos, this._gameObject.transform.rotation);
-                SpriteRenderer[] srs = gm.GetComponents<SpriteRenderer>();
+                SpriteRenderer[] srs = gm.GetComponentsInChildren<SpriteRenderer>();
 
                 foreach(SpriteRenderer sr in srs) {
                     sr.sortingOrder = sortingOrder;

@@ -91,8 +91,7 @@ public class ExplanationOverviewPopup : BasePopup {
 	private void _HandleAction( string id, float value ) {
 		if ( id == "BACK" && value > 0.0f ) {
 			new LocalAudioEffect( "SFX_MENU_CANCEL", 1.0f, 0.0f, 1.0f, false, false, true ).Start();
-			// The pagination overlay is only cleaned up on the BACK action, not on a mouse click
-			// on Back.
+			// The pagination overlay is cleaned up here and on a mouse click on Back.
 			_overlayPopup.Cleanup();
 			Close();
 		}
@@ -106,6 +105,7 @@ public class ExplanationOverviewPopup : BasePopup {
 	private void _HandleBackClicked() {
 		// Unsubscribes first so a second click cannot call Close again.
 		_backMouseEventHandler.click -= _HandleBackClicked;
+		_overlayPopup.Cleanup();
 		Close();
 	}
 }

@@ -85,8 +85,10 @@ public class HostMigrationPopup : BasePopup, IUpdatable {
 		base._Open();
 
 		_openedTime = Time.realtimeSinceStartup;
-		// The timer is reset on every open. _closeCalled and _closing are not reset here.
+		// The timer and the close state are reset on every open.
 		minTimeVisiblePassed = false;
+		_closeCalled = false;
+		_closing = false;
 	}
 	
 	protected override void _Close() {

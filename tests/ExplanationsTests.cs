@@ -147,6 +147,7 @@ public class ExplanationsTests : TestHost
         EngineHost.Click(Child(popup.skin, "Back"));
         EngineHost.Click(Child(popup.skin, "Back"));
         Assert.Equal(1, closes);
+        Assert.Equal(string.Empty, Dots(popup.skin));
         Assert.DoesNotContain("SFX_MENU_CANCEL", Sounds());
     }
 }

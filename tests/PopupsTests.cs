@@ -87,6 +87,12 @@ public class PopupsTests : TestHost
         Frames(1.5f);
         Assert.Equal(new string[] { "min 3.0", "close 3.0" }, events);
         Assert.False(popup.skin.activeSelf);
+        popup.Open();
+        Frames(1.6f);
+        Assert.Equal("Swapping host...", Text(popup.skin.transform, "HostDropped/TextFront"));
+        popup.Close();
+        Frames(1.5f);
+        Assert.Equal(new string[] { "min 3.0", "close 3.0", "min 6.2", "close 6.2" }, events);
     }
 
     [Fact]
