@@ -57,7 +57,7 @@ public class ExplanationOverviewPopup : BasePopup {
 			_explanations.Add( explanationOverviewModel );
 		}
 
-		_scrollPanelComponent = new ScrollPanelComponent( ZentaVel.FindChildByName( _container, "ScrollComponent" ), _explanations, typeof(ExplanationOverviewItem), _inputLayer, 0, null, "HORIZONTAL", 2000, true, true );
+		_scrollPanelComponent = new ScrollPanelComponent( WBTools.FindChildByName( _container, "ScrollComponent" ), _explanations, typeof(ExplanationOverviewItem), _inputLayer, 0, null, "HORIZONTAL", 2000, true, true );
 		_scrollPanelComponent.enabled = true;
 		_scrollPanelComponent.change += _HandlePanelChanged;
 		_scrollPanelComponent.itemAdded += _HandleItemAdded;
@@ -73,7 +73,7 @@ public class ExplanationOverviewPopup : BasePopup {
 		
 		_inputLayer.action += _HandleAction;
 		
-		_backMouseEventHandler = ZentaVel.FindChildByName( _container, "Back" ).AddComponent<MouseEventHandler>();
+		_backMouseEventHandler = WBTools.FindChildByName( _container, "Back" ).AddComponent<MouseEventHandler>();
 		_backMouseEventHandler.click += _HandleBackClicked;
 	}
 	

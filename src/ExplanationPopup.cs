@@ -35,24 +35,24 @@ public class ExplanationPopup : BasePopup {
 		
 		_explanationStruct = Singleton<ExplanationManager>.instance.GetExplanation( explanationId );
 		
-		_title = ZentaVel.FindChildByName( _container, "Title" ).GetComponent<TextMeshProUGUI>();
-		_subTitle = ZentaVel.FindChildByName( _container, "Subtitle" ).GetComponent<TextMeshProUGUI>();
-		_image = ZentaVel.FindChildByName( _container, "ModeImageContainer" );
+		_title = WBTools.FindChildByName( _container, "Title" ).GetComponent<TextMeshProUGUI>();
+		_subTitle = WBTools.FindChildByName( _container, "Subtitle" ).GetComponent<TextMeshProUGUI>();
+		_image = WBTools.FindChildByName( _container, "ModeImageContainer" );
 		
-		_continue = ZentaVel.FindChildByName( _container, "Continue" );
+		_continue = WBTools.FindChildByName( _container, "Continue" );
 		// Continue and the disable prompt stay hidden until the slide-in completes, so they are
 		// not shown before input is accepted.
 		_continue.SetActive( false );
 
-		_difficulty = ZentaVel.FindChildByName( _container, "Difficulty" );
-		_difficultyImage = ZentaVel.FindChildByName( _difficulty, "DifficultyImageContainer" );
-		_difficultyTitle = ZentaVel.FindChildByName( _difficulty, "DifficultyTitle" ).GetComponent<TextMeshProUGUI>();
-		_difficultySubtitle = ZentaVel.FindChildByName( _difficulty, "DifficultySubtitle" ).GetComponent<TextMeshProUGUI>();
+		_difficulty = WBTools.FindChildByName( _container, "Difficulty" );
+		_difficultyImage = WBTools.FindChildByName( _difficulty, "DifficultyImageContainer" );
+		_difficultyTitle = WBTools.FindChildByName( _difficulty, "DifficultyTitle" ).GetComponent<TextMeshProUGUI>();
+		_difficultySubtitle = WBTools.FindChildByName( _difficulty, "DifficultySubtitle" ).GetComponent<TextMeshProUGUI>();
 		
-		_lightSpellIcon = ZentaVel.FindChildByName( _difficulty, "LightSpells" );
-		_darkSpellIcon = ZentaVel.FindChildByName( _difficulty, "DarkSpells" );
+		_lightSpellIcon = WBTools.FindChildByName( _difficulty, "LightSpells" );
+		_darkSpellIcon = WBTools.FindChildByName( _difficulty, "DarkSpells" );
 
-		_disableExplanations = ZentaVel.FindChildByName( _container, "DisableExplanations" );
+		_disableExplanations = WBTools.FindChildByName( _container, "DisableExplanations" );
 		_disableExplanations.SetActive( false );
 		
 		_title.text = LanguageManager.Gets( _explanationStruct.title );

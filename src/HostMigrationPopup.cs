@@ -30,11 +30,11 @@ public class HostMigrationPopup : BasePopup, IUpdatable {
 	public bool minTimeVisiblePassed { get; private set; }
 	
 	public HostMigrationPopup() : base( "HOST_MIGRATION_POPUP", true, false ) {
-		_textFront = ZentaVel.FindChildByName( _container, "HostDropped/TextFront" ).GetComponent<TextMeshProUGUI>();
-		_textBack = ZentaVel.FindChildByName( _container, "HostDropped/TextBack" ).GetComponent<TextMeshProUGUI>();
+		_textFront = WBTools.FindChildByName( _container, "HostDropped/TextFront" ).GetComponent<TextMeshProUGUI>();
+		_textBack = WBTools.FindChildByName( _container, "HostDropped/TextBack" ).GetComponent<TextMeshProUGUI>();
 		_SetText( "POPUP_HOST_MIGRATION_HOST_DROPPED" );
 		
-		_icon = ZentaVel.FindChildByName( _container, "HostDropped/Image" );
+		_icon = WBTools.FindChildByName( _container, "HostDropped/Image" );
 		_icon.SetActive( false );
 	}
 	

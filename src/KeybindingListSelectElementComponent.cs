@@ -51,10 +51,10 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 	public override void SetSkin( GameObject skinIn ) {
 		base.SetSkin( skinIn );
 
-		_selected = ZentaVel.FindChildByName( skin, "Selected" );
+		_selected = WBTools.FindChildByName( skin, "Selected" );
 		_selected.SetActive( false );
 	
-		_keyEditable = ZentaVel.FindChildByName( skin, "KeyEditable" );
+		_keyEditable = WBTools.FindChildByName( skin, "KeyEditable" );
 		_keyEditable.SetActive( false );
 		
 		_UpdateView();
@@ -69,7 +69,7 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 			
 			_keyEditable.SetActive( true );
 			
-			ZentaVel.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
+			WBTools.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
 			
 			_blinkTimer = new Timer( _BLINK_TIME, false );
 			_blinkTimer.complete += _HandleBlinkComplete;
@@ -100,8 +100,8 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 				_selected.SetActive( false );
 			}
 		}
-		ZentaVel.FindChildByName( skin, "ActionName" ).GetComponent<UILanguageLabel>().languageID = _keybindingItemSelectModel.name;
-		ZentaVel.FindChildByName( skin, "Key/KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
+		WBTools.FindChildByName( skin, "ActionName" ).GetComponent<UILanguageLabel>().languageID = _keybindingItemSelectModel.name;
+		WBTools.FindChildByName( skin, "Key/KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
 	}
 	
 	public void StopEditing() {
@@ -121,7 +121,7 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 			_inputLayer = null;
 		}
 		
-		ZentaVel.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
+		WBTools.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
 		_keyEditable.SetActive( false );
 	}
 
@@ -138,9 +138,9 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 		_blinkTimer.complete += _HandleBlinkComplete;
 		
 		if ( _textVisible ) {
-			ZentaVel.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
+			WBTools.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
 		} else {
-			ZentaVel.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = string.Empty;
+			WBTools.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = string.Empty;
 		}
 	}
 	
@@ -184,7 +184,7 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 
 			StopEditing();
 
-			ZentaVel.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
+			WBTools.FindChildByName( _keyEditable, "KeyName" ).GetComponent<TextMeshProUGUI>().text = _keybindingItemSelectModel.inputId.ToString();
 			_keyEditable.SetActive( false );
 		}
 	}

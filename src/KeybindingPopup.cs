@@ -61,7 +61,7 @@ public class KeybindingPopup : BasePopup {
 		_skinLookup.Add( typeof(KeybindingItemSelectModel), typeof(KeybindingListSelectElementComponent) );
 		_skinLookup.Add( typeof(SettingsApplySelectModel), typeof(KeybindingResetListSelectComponent) );
 
-		_listSelectComponent = new ListSelectComponent( selectModels, ZentaVel.FindChildByName( skin, "Content" ), Vector3.zero, _skinLookup, true, 11, _ITEM_SEPARATION, 260, null );
+		_listSelectComponent = new ListSelectComponent( selectModels, WBTools.FindChildByName( skin, "Content" ), Vector3.zero, _skinLookup, true, 11, _ITEM_SEPARATION, 260, null );
 		_listSelectComponent.select += _HandleListItemSelected;
 		
 		base._Open();

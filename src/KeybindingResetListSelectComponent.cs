@@ -13,7 +13,7 @@ public class KeybindingResetListSelectComponent : ListSelectElementComponent {
 	public override void SetSkin( GameObject skinIn ) {
 		base.SetSkin( skinIn );
 
-		_selected = ZentaVel.FindChildByName( skin, "Selected" );
+		_selected = WBTools.FindChildByName( skin, "Selected" );
 		_selected.SetActive( false );
 		
 		_UpdateView();
