@@ -11,7 +11,7 @@ using DG.Tweening;
 public class ExplanationOverviewPopup : BasePopup {
 	List<SelectModel> _explanations;
 	private ScrollPanelComponent _scrollPanelComponent;
-	private ExplanationPagination _overlayPopup;
+	private ExplanationPagination _pagination;
 	private MouseEventHandler _backMouseEventHandler;
 	
 	private string _controllerId;
@@ -69,7 +69,7 @@ public class ExplanationOverviewPopup : BasePopup {
 		}
 		
 		// Pagination count includes the controls page. For example, 4 modes give 5 dots.
-		_overlayPopup = new ExplanationPagination( _container, _explanations.Count );
+		_pagination = new ExplanationPagination( _container, _explanations.Count );
 		
 		_inputLayer.action += _HandleAction;
 		
@@ -92,20 +92,20 @@ public class ExplanationOverviewPopup : BasePopup {
 		if ( id == "BACK" && value > 0.0f ) {
 			new LocalAudioEffect( "SFX_MENU_CANCEL", 1.0f, 0.0f, 1.0f, false, false, true ).Start();
 			// The pagination overlay is cleaned up here and on a mouse click on Back.
-			_overlayPopup.Cleanup();
+			_pagination.Cleanup();
 			Close();
 		}
 	}
 
 	private void _HandlePanelChanged( SelectModel obj, int selectedIndex ) {
-		_overlayPopup.SetIndex( _scrollPanelComponent.selectedIndex );
+		_pagination.SetIndex( _scrollPanelComponent.selectedIndex );
 		AbstractBricksStateController.PlayMenuSelectSound();
 	}
 	
 	private void _HandleBackClicked() {
 		// Unsubscribes first so a second click cannot call Close again.
 		_backMouseEventHandler.click -= _HandleBackClicked;
-		_overlayPopup.Cleanup();
+		_pagination.Cleanup();
 		Close();
 	}
 }

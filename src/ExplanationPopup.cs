@@ -151,12 +151,12 @@ public class ExplanationPopup : BasePopup {
 	
 	private void _MoveInFromBottom( GameObject element, float delay, TweenCallback onComplete = null ) {
 		RectTransform rectTransform = element.GetComponent<RectTransform>();
-		Vector2 anchoredPoistion = rectTransform.anchoredPosition;
+		Vector2 anchoredPosition = rectTransform.anchoredPosition;
 		
 		// Starts 1500 units below the layout position and tweens back to it over 0.5s.
-		rectTransform.anchoredPosition = anchoredPoistion + new Vector2( 0.0f, -1500.0f );
+		rectTransform.anchoredPosition = anchoredPosition + new Vector2( 0.0f, -1500.0f );
 
-		Tweener tween = rectTransform.DOAnchorPos( anchoredPoistion, 0.5f ).SetDelay( delay );
+		Tweener tween = rectTransform.DOAnchorPos( anchoredPosition, 0.5f ).SetDelay( delay );
 		if ( onComplete != null ) {
 			tween.OnComplete( onComplete );
 		}
@@ -168,9 +168,9 @@ public class ExplanationPopup : BasePopup {
 	private void _MoveOutToTop( GameObject element, float delay, TweenCallback onComplete = null ) {
 		RectTransform rectTransform = element.GetComponent<RectTransform>();
 		// Ends 1500 units above the position the element has when the tween is created.
-		Vector2 anchoredPoistion = rectTransform.anchoredPosition + new Vector2( 0.0f, 1500.0f );
+		Vector2 anchoredPosition = rectTransform.anchoredPosition + new Vector2( 0.0f, 1500.0f );
 		
-		Tweener tween = rectTransform.DOAnchorPos( anchoredPoistion, 0.5f ).SetDelay( delay );
+		Tweener tween = rectTransform.DOAnchorPos( anchoredPosition, 0.5f ).SetDelay( delay );
 		if ( onComplete != null ) {
 			tween.OnComplete( onComplete );
 		}

@@ -57,11 +57,11 @@ public class KeybindingPopup : BasePopup {
 		
 		selectModels.Add( new SettingsApplySelectModel( _RESET, _RESET, null ) );
 
-		Dictionary<Type, Type> _skinLookup = new Dictionary<Type, Type>();
-		_skinLookup.Add( typeof(KeybindingItemSelectModel), typeof(KeybindingListSelectElementComponent) );
-		_skinLookup.Add( typeof(SettingsApplySelectModel), typeof(KeybindingResetListSelectComponent) );
+		Dictionary<Type, Type> skinLookup = new Dictionary<Type, Type>();
+		skinLookup.Add( typeof(KeybindingItemSelectModel), typeof(KeybindingListSelectElementComponent) );
+		skinLookup.Add( typeof(SettingsApplySelectModel), typeof(KeybindingResetListSelectComponent) );
 
-		_listSelectComponent = new ListSelectComponent( selectModels, WBTools.FindChildByName( skin, "Content" ), Vector3.zero, _skinLookup, true, 11, _ITEM_SEPARATION, 260, null );
+		_listSelectComponent = new ListSelectComponent( selectModels, WBTools.FindChildByName( skin, "Content" ), Vector3.zero, skinLookup, true, 11, _ITEM_SEPARATION, 260, null );
 		_listSelectComponent.select += _HandleListItemSelected;
 		
 		base._Open();

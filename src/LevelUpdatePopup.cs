@@ -50,14 +50,14 @@ public class LevelUpdatePopup : BasePopup {
 	 * previousExperience = the amount of experience the user has BEFORE this match
 	 * experience = the amount of experience the user has AFTER this match
 	 */
-	public LevelUpdatePopup(List<NetPlayerAtStartup> playersAtStartup, PlayerRankStruct ownPlayerRank, List<PlayerRankStruct> playerRanks, int experienceEarned = -1, int previousExperience = -1, int expierence = -1, bool showExperienceUpdate = true, bool defaultWin = false) : base("LEVEL_UPDATE_POPUP", true, false) {
+	public LevelUpdatePopup(List<NetPlayerAtStartup> playersAtStartup, PlayerRankStruct ownPlayerRank, List<PlayerRankStruct> playerRanks, int experienceEarned = -1, int previousExperience = -1, int experience = -1, bool showExperienceUpdate = true, bool defaultWin = false) : base("LEVEL_UPDATE_POPUP", true, false) {
 		_playersAtStartup = playersAtStartup;
 		_updateHandler = skin.AddComponent<UpdateHandler>();
 		_updateHandler.update += _Update;
 
 		_experienceEarned = experienceEarned;
 		_previousExperience = previousExperience;
-		_experience = expierence;
+		_experience = experience;
 		_updateExperience = showExperienceUpdate;
 		_defaultWin = defaultWin;
 
@@ -65,7 +65,7 @@ public class LevelUpdatePopup : BasePopup {
 		// stay 0.
 		if (_updateExperience) {
 			_previousLevelProgress = PlayerLevelManager.instance.GetLevelWithProgress(previousExperience);
-			_levelProgress = PlayerLevelManager.instance.GetLevelWithProgress(expierence);
+			_levelProgress = PlayerLevelManager.instance.GetLevelWithProgress(experience);
 		}
 
 		_ownPlayerRank = ownPlayerRank;
@@ -185,9 +185,9 @@ public class LevelUpdatePopup : BasePopup {
 	/// <summary>
 	/// Matches by NetPlayer reference; returns null if no startup entry holds that player.
 	/// </summary>
-	protected NetPlayerAtStartup _GetNetPlayerAtStartup(NetPlayer netPlayerusername) {
+	protected NetPlayerAtStartup _GetNetPlayerAtStartup(NetPlayer netPlayer) {
 		foreach (NetPlayerAtStartup player in _playersAtStartup) {
-			if (netPlayerusername == player.netPlayer) {
+			if (netPlayer == player.netPlayer) {
 				return player;
 			}
 		}

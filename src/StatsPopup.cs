@@ -133,14 +133,14 @@ public class GameStatsItem : ICleanup {
         float easyWon = easyStats.won.value + (showDraws ? easyStats.draw.value : 0);
         float normalWon = normalStats.won.value + (showDraws ? normalStats.draw.value : 0);
         float proWon = proStats.won.value + (showDraws ? proStats.draw.value : 0);
-        float totalWon2 = easyWon + normalWon + proWon;
+        float totalWonForRatio = easyWon + normalWon + proWon;
 
         // Each ratio falls back to the win count when there are no losses and to -1, shown as "-",
         // when there are no wins either.
         float easyRatio = easyStats.lost.value == 0 ? (easyWon == 0 ? -1 : (float)easyWon) : (float)easyWon / easyStats.lost.value;
         float normalRatio = normalStats.lost.value == 0 ? (normalWon == 0 ? -1 : (float)normalWon) : (float)normalWon / normalStats.lost.value;
         float proRatio = proStats.lost.value == 0 ? (proWon == 0 ? -1 : (float)proWon) : (float)proWon / proStats.lost.value;
-        float totalRatio = totalLost == 0 ? (totalWon2 == 0 ? -1 : (float)totalWon2) : totalWon2 / totalLost;
+        float totalRatio = totalLost == 0 ? (totalWonForRatio == 0 ? -1 : (float)totalWonForRatio) : totalWonForRatio / totalLost;
 
         GameSubStatsItem item = new GameSubStatsItem(subStatsContainer, "STATS_GAMES_WON", easyStats.won.value, normalStats.won.value, proStats.won.value, totalWon);
         _items.Add(item);
