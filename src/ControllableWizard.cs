@@ -182,7 +182,7 @@ public class ControllableWizard : ICleanup, IUpdatable {
                 Vector3 pos = Vector3.Lerp(this._gameObject.transform.position, this._gameObject.transform.position + new Vector3(this._nudgeDirection * ControllableWizard._TRAIL_LENGTH, 0, 0), 1 - ((float)i / ControllableWizard._GHOST_COUNT));
                 // Clones copy the wizard as it is now, squashed to Y 0.5. Each clone stacks at a
                 // lower sorting order and fades from alpha 0.6 down by i/8.
-                GameObject gm = (GameObject)GameObject.Instantiate(this._gameObject, pos, this._gameObject.transform.rotation);
+                GameObject gm = GameObject.Instantiate(this._gameObject, pos, this._gameObject.transform.rotation);
                 SpriteRenderer[] srs = gm.GetComponentsInChildren<SpriteRenderer>();
 
                 foreach(SpriteRenderer sr in srs) {

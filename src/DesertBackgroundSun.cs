@@ -11,7 +11,7 @@ public class DesertBackgroundSun : AbstractBackground {
     public DesertBackgroundSun(ZoomableCamera zoomableCamera) : base(zoomableCamera, "Background", "BackgroundCamera", "BackgroundContainerSun") {
         // Depth 1 with depth-only clearing draws this camera over lower-depth cameras while
         // keeping their colour output.
-        _camera.depth = 1.0f;
+        _camera.depth = CameraDepths.DESERT_SUN;
         _camera.clearFlags = CameraClearFlags.Depth;
 
         // The container sits at z 500, behind the distortion container at z 300.

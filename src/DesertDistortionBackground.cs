@@ -8,7 +8,7 @@ public class DesertDistortionBackground : AbstractBackground {
 		_postProcessMonoBehaviour = _camera.gameObject.AddComponent<PostProcessMonoBehaviour>();
         // Depth 3 draws after the depth-1 sun background, and clearing only depth keeps its
         // colour.
-        _camera.depth = 3;
+        _camera.depth = CameraDepths.DESERT_DISTORTION;
         _camera.clearFlags = CameraClearFlags.Depth;
 
         _container.transform.position = new Vector3(0, 0, 300);

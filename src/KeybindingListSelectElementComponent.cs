@@ -62,7 +62,7 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 
 	public override void Update() {
 		// The layer blocks other layers, so menu navigation stops while a key is being captured.
-		if ( _framesSincePress == 1 && _inputLayer == null && _inputLayer == null ) {
+		if ( _framesSincePress == 1 && _inputLayer == null ) {
 			_inputLayer = Singleton<InputActionManager>.instance.GetNewInputLayer( InputOverride.BLOCK_OTHERS );
 			_inputLayer.action += _HandleAction;
 			_inputLayer.rawInput += _HandleRawInput;
@@ -168,7 +168,7 @@ public class KeybindingListSelectElementComponent : ListSelectElementComponent {
 			KeyCode newKeyCode = (KeyCode) Enum.Parse( typeof(KeyCode), inputId );
 
 			//skip mouse buttons
-			if ( ( int ) newKeyCode >= 323 ) {
+			if ( newKeyCode >= KeyCode.Mouse0 ) {
 				return;
 			}
 			

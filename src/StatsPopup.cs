@@ -21,8 +21,8 @@ public class CupStatsItem : ICleanup {
 
         GameObject subStatsContainer = WBTools.FindChildByName(skin, "SubStatsContainer");
 
-        float won = (float)cupStats.won.value;
-        float lost = (float)cupStats.lost.value;
+        float won = cupStats.won.value;
+        float lost = cupStats.lost.value;
         // Win ratio is won/lost; with no losses it falls back to the raw win count (5 wins, 0
         // losses gives 5), and with no games at all it is -1, which the sub item shows as "-".
         float ratio = lost == 0 ? (won == 0 ? -1 : won) : won / lost;
@@ -137,10 +137,10 @@ public class GameStatsItem : ICleanup {
 
         // Each ratio falls back to the win count when there are no losses and to -1, shown as "-",
         // when there are no wins either.
-        float easyRatio = easyStats.lost.value == 0 ? (easyWon == 0 ? -1 : (float)easyWon) : (float)easyWon / easyStats.lost.value;
-        float normalRatio = normalStats.lost.value == 0 ? (normalWon == 0 ? -1 : (float)normalWon) : (float)normalWon / normalStats.lost.value;
-        float proRatio = proStats.lost.value == 0 ? (proWon == 0 ? -1 : (float)proWon) : (float)proWon / proStats.lost.value;
-        float totalRatio = totalLost == 0 ? (totalWonForRatio == 0 ? -1 : (float)totalWonForRatio) : totalWonForRatio / totalLost;
+        float easyRatio = easyStats.lost.value == 0 ? (easyWon == 0 ? -1 : easyWon) : easyWon / easyStats.lost.value;
+        float normalRatio = normalStats.lost.value == 0 ? (normalWon == 0 ? -1 : normalWon) : normalWon / normalStats.lost.value;
+        float proRatio = proStats.lost.value == 0 ? (proWon == 0 ? -1 : proWon) : proWon / proStats.lost.value;
+        float totalRatio = totalLost == 0 ? (totalWonForRatio == 0 ? -1 : totalWonForRatio) : totalWonForRatio / totalLost;
 
         GameSubStatsItem item = new GameSubStatsItem(subStatsContainer, "STATS_GAMES_WON", easyStats.won.value, normalStats.won.value, proStats.won.value, totalWon);
         _items.Add(item);

@@ -26,7 +26,7 @@ public class SurvivalGameModeFactory : AbstractMultiPlayerGameModeFactory
 
         // Zero extra per player, so the spawn offset stays 9 and the move-down delay stays 18
         // whatever the player count.
-        this.spellContainerSpawnerFactory = new MoveDownSpellContainerSpawnerFactory(0, 0.5f, 18f, 9f);
+        this.spellContainerSpawnerFactory = new MoveDownSpellContainerSpawnerFactory(0, MoveDownSpellContainerSpawnerFactory.DROP_SPEED, MoveDownSpellContainerSpawnerFactory.INITIAL_MOVE_DELAY, SpellContainerSpawnerFactory.OFFSET);
 		this.roofResourceName = "ROOF_02";
 		// The same brick limit, -1 unless given, goes to the brick picker here and to every
 		// created mode.
